@@ -3,8 +3,6 @@ using System.Collections;
 
 public partial class Texts : MonoBehaviour 
 {
-	public Main c;
-	public SoundControl sound;
 
 //Scene 21
 	//Player opens door of bak and the Kite Teen drives away

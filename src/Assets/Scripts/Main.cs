@@ -743,7 +743,7 @@ public class Main : MonoBehaviour {
 		yield return StartCoroutine(bubble.ShowSpeechBubble(SayText, bubbleType, this.characterSpeaking));
 	}
 		
-	public IEnumerator Narrate(GameObject scene, string SayText, bool state)
+	public IEnumerator Narrate(GameObject scene, string SayText, bool state = false)
 	{
 		yield return new WaitForSeconds(0.01f);
 		
@@ -903,7 +903,7 @@ public class Main : MonoBehaviour {
 	////
 
 	
-	public void SetDynamicObject(GameObject scene, string dynObjName, bool state, bool instant=false)
+	public void SetDynamicObject(GameObject scene, string dynObjName, bool state = true, bool instant=false)
 	{
 		if(state)
 		{
@@ -1194,7 +1194,7 @@ public class Main : MonoBehaviour {
 	
 	///////
 	
-	public IEnumerator Transit(GameObject targetScene, bool changeVisibility)
+	public IEnumerator Transit(GameObject targetScene, bool changeVisibility = true)
 	{
 		SetValue("BenIsNowInScene", int.Parse(targetScene.name.Remove(0,5)));
 		
@@ -1503,7 +1503,7 @@ public class Main : MonoBehaviour {
 	
 	////
 	
-	public IEnumerator TimeTravelEffect(bool start, GameObject spot)
+	public IEnumerator TimeTravelEffect(bool start, GameObject spot = null)
 	{ 
 		Vector3 originPos = Camera.main.transform.position;
 

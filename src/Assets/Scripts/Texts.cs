@@ -4,8 +4,6 @@ using System.Collections;
 public partial class Texts : MonoBehaviour
 {
 	
-	public Main c;
-	public SoundControl sound;
 	
 	
 	// 3-2

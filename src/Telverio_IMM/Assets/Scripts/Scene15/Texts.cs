@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 
 public partial class Texts : MonoBehaviour {
-	public SoundControl sound;
-	public Main c;
 	
 	public IEnumerator Scene15Texts(GameObject hit, string action)
 	{	
