@@ -195,6 +195,9 @@ public class Host
 				foreach (string clip in value.Split(','))
 					a.AddClip(clip.Split(':')[0], float.Parse(clip.Split(':')[1], CultureInfo.InvariantCulture));
 				break;
+			case "inactive":
+				go.active = false;
+				break;
 			case "ortho":
 				go.GetComponent<Camera>().orthographic = true;
 				go.GetComponent<Camera>().orthographicSize = value != null ? float.Parse(value, CultureInfo.InvariantCulture) : 1f;

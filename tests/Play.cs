@@ -32,6 +32,18 @@ public static class Play
 		return output.ToString();
 	}
 
+	// Starts from a saved game, loaded from the cover as a player does: the save's lines as LoadSave writes them
+	// ("ActivePageN", "name=value", "SceneNN SCact|SCvis|SCinv"), with the settings of an earlier start.
+	public static string Load(string save, string commands, string dataPath = null)
+	{
+		dataPath = dataPath ?? NewDataFolder();
+		Directory.CreateDirectory(Path.Combine(dataPath, "Savegames"));
+		File.WriteAllText(Path.Combine(dataPath, "Savegames", "Reperfection.sav"), save);
+		if (!File.Exists(Path.Combine(dataPath, "config.txt")))
+			File.WriteAllText(Path.Combine(dataPath, "config.txt"), "Language=German\nVolumeMusic=10\nVolumeSFX=10\nVolumeAmbience=10\nBubbleTime=1\nPersistentRingMenu=0\n");
+		return Run("wait 6\nclick Hotspot_0_LoadSave\nwait 15\n" + commands, dataPath);
+	}
+
 	public static Main Game { get { return Camera.main.GetComponent<Main>(); } }
 
 	// The cover after the first start: the options note closed again.

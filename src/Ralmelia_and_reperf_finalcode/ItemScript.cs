@@ -72,12 +72,14 @@ public class ItemScript : MonoBehaviour
     {
     	foreach(GameObject thisObject in itemArray)
     	{
+    		thisObject.active=true;
     		if(c.GetValue("UI_Item"+thisObject.name)==1)
     		{
 				thisObject.SendMessage("Availability",true,SendMessageOptions.DontRequireReceiver);
     		}else{
 				thisObject.SendMessage("Availability",false,SendMessageOptions.DontRequireReceiver);
     		}
+    		thisObject.active=false;
     	}
     }
     
