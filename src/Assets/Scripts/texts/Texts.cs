@@ -650,11 +650,12 @@ public partial class Texts : MonoBehaviour {
 					if(c.GetValue("HookAndBowl") >= 1){
 						if(c.GetValue("progress") > 1500){
 							SetRopedBen_Scene12(hit.transform.parent.gameObject, 1, 0, 1);
+							GameObject boneSaw = GameObject.Find("MG_12_BoneSaw");								//MG_Hook hides it
 							StartCoroutine(c.MG_Hook("center"));												//start animation
 							yield return new WaitForSeconds(1.0f);
 							sound.PlaySFX(23);
 							yield return StartCoroutine(c.Says("#texts0_05415 Eine Knochensäge!", "Ben", "tied"));	
-							yield return StartCoroutine(c.AddItem(GameObject.Find("MG_12_BoneSaw"), "Bonesaw", false));
+							yield return StartCoroutine(c.AddItem(boneSaw, "Bonesaw", false));
 							c.ChangeHotspotItem(GameObject.Find("Hotspot_12_A_Chains"), 13);
 							c.SetHotspotState(hit.transform.parent.gameObject, "Bowl", false);
 							c.SetHotspotState(hit.transform.parent.gameObject, "B_Remote", false);
