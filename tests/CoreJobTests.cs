@@ -147,7 +147,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J14_SpaceAndTheButtonShowTheEnabledHotspotsOfTheSceneOnly()
+	public void J14_SpaceAndTheButtonShowTheEnabledHotspotsOfTheSceneOrTheMinigame()
 	{
 		string save = Save("Scene43 Scene41", Home + " UI_ItemRag=1");
 		Play.Load(save, "key space\nwait 1\n");
@@ -160,9 +160,9 @@ public class CoreJobTests
 		Play.Load(save, "key space\nwait 1\nkey space\nwait 1\nclick HotspotButtonCollider\nwait 1\n");
 		Assert.True(Marked("Hotspot_43_Sink"));
 
-		Play.Load(save, "click HotspotButtonCollider\nwait 1\nclick HotspotButtonCollider\nwait 1\n");
-		Assert.False(Marked("Hotspot_43_Sink"));
-		Assert.Equal(0, Play.Game.guiControl.menuHotspotsDisplayed);
+		Play.Load("ActivePage1\nprogress=1450\nScene13 SCact\n", "press Hotspot_13_Pipe\nrelease Ring_Use\nwait 3\nkey space\nwait 1\n");
+		Assert.True(new[] { 1, 2, 3, 4 }.All(v => Marked("Hotspot_13_MG4_Valve" + v)) && Marked("Hotspot_13_MG4_Quit"), "the valve minigame's buttons");
+		Assert.False(Marked("Hotspot_13_Pipe"));
 	}
 
 	// The ring offers the buttons the Hotspot's flags allow, and the item button only with the item it takes.
