@@ -333,7 +333,7 @@ public partial class Texts : MonoBehaviour
         {
 
 
-            c.SetDynamicObject(GameObject.Find("Scene31"), "Char_Coach_34_Idle", true, true);
+            c.SetDynamicObject(GameObject.Find("Scene34"), "Char_Coach_34_Idle", true, true);
 
             yield return StartCoroutine(c.Shouts("#texts0_29790 Hey! Was haben Sie denn vor?! Raus hier!", "Coach", string.Empty)); // Hey! Was haben Sie denn vor?! Raus hier!
 
