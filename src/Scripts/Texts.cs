@@ -614,7 +614,7 @@ public partial class Texts : MonoBehaviour
 				c.EraseCalendarEntry(5, true);
 				
 				yield return StartCoroutine( c.Transit( GameObject.Find("Scene53"), true ) );
-			   	SetBen_Scene53(hit.transform.parent.gameObject, 2);			// Ben am Boden postiert.
+			   	SetBen_Scene53(GameObject.Find("Scene53"), 2);			// Ben am Boden postiert.
 				// pause
 				yield return new WaitForSeconds(3.50f);
 				c.SetValue("SittingInTruck",0);									// Ben kann wieder spazieren gehen... ;-)
@@ -626,7 +626,7 @@ public partial class Texts : MonoBehaviour
 				if(c.GetValue("TriedTimeTravelWithOthers") < 2)
 				{
 					yield return StartCoroutine( c.Says("#texts0_19795 Der Typ war total blau.", "Ben", "bit hurt"));
-					SetBen_Scene53(hit.transform.parent.gameObject, 0);
+					SetBen_Scene53(GameObject.Find("Scene53"), 0);
 				}
 				else
 				{
