@@ -440,7 +440,7 @@ public partial class Texts : MonoBehaviour
 			
 			if (c.GetValue("dialogSarahTravel") == 2) 
 			{
-				changeId = 0;
+				changeId = 3;
 			}
 			
 			
