@@ -402,7 +402,7 @@ public partial class Texts : MonoBehaviour
 				else
 				{
 					yield return base.StartCoroutine(this.c.Says("#texts0_17245 Mit dem Auto käme ich rechtzeitig zum Drachenfest.", "Ben", string.Empty));
-					if (!this.c.HasItem("CarKeys"))
+					if (!this.c.HasItem("Carkeys"))
 					{
 						yield return base.StartCoroutine(this.c.Says("#texts0_17260 Fehlt nur der Schlüssel.", "Ben", string.Empty));
 					}
