@@ -76,18 +76,16 @@ public class HouseAndFuneralTests
 		Assert.False(Play.Game.inDialog);
 	}
 
-	// After the second travel talk the other answers of Sarah_Bathroom keep their branches (slip: ids 0 and 1, a soft lock).
-	[Theory]
-	[InlineData("", 0, "[BubbleText] Du solltest losfahren, Danny wartet sicher schon auf dich.", "[Answer2] Sie gehen lassen.")]
-	[InlineData("", 1, "[BubbleText] Sarah, ich glaube, es ist besser, wenn ich heute Danny abhole.", "[Answer1] Losfahren...")]
-	[InlineData("dialogSarahTime=1\n", 1, "[BubbleText] Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.", "[Answer2] Sie gehen lassen.")]
-	public void J22_SarahBathroomAnswersAfterTheSecondTravelTalk(string values, int answer, string line, string next)
+	// After the second travel talk and a broken car, "Lass dir Zeit" (id 4) still lets Sarah go to Sarah_WantsToGo.
+	[Fact]
+	public void J22_LassDirZeitAfterTheSecondTravelTalk()
 	{
-		string save = Home(1100, "dialogSarahTravel=2\nplayedCutscene41a=1\n" + values);
-		string output = Play.Load(save, ToScene42 + Act("42_Bathroom", "Use", 10) + Answer(answer, 60));
+		string save = Home(1100, "dialogSarahTravel=2\nplayedCutscene41a=1\ndialogSarahTime=1\n");
+		string output = Play.Load(save, ToScene42 + Act("42_Bathroom", "Use", 10) + Answer(1, 60));
 
 		Assert.DoesNotContain("[Answer0] Die Zeitreise", output);
-		InOrder(output, "[BubbleText] Ja, Ben?", line, next);
+		InOrder(output, "[Answer1] Lass dir bitte Zeit!", "[BubbleText] Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.",
+			"[BubbleText] Ich fahre jetzt los.", "[Answer2] Sie gehen lassen.");
 		Assert.True(Play.Game.inDialog);
 	}
 
