@@ -107,8 +107,8 @@ public class Page : MonoBehaviour
 				{
 				if (c.GetValue("usedChainWindow") == 0)
 					{
-					c.SetDynamicObject(scene, "Obj_11_ChainWindow", true, true);
-					c.SetDynamicObject(scene, "Obj_11_ChainShelf", false, true);
+					c.SetDynamicObject(scene, "Obj_11_ChainWindow", false, true);
+					c.SetDynamicObject(scene, "Obj_11_ChainShelf", true, true);
 					c.SetDynamicObject(scene, "Obj_11_ChainConnect", false, true);
 					}
 				else
@@ -118,7 +118,7 @@ public class Page : MonoBehaviour
 					if (c.GetValue("progress") < 1450)
 						c.SetDynamicObject(scene, "Obj_11_ChainConnect", true, true);
 					else
-						c.SetDynamicObject(scene, "Obj_11_ChainConnected", false, true);
+						c.SetDynamicObject(scene, "Obj_11_ChainConnect", false, true);
 					}
 				}
 				
