@@ -741,7 +741,7 @@ c.SetValue("playedCutscene62a", 1);
 				c.panel.currentPage = "Page7";
 				c.inFinalCutscene = false;
 
-				yield return StartCoroutine(c.TransitPage(scene.transform.parent.name, "Page0"));
+				yield return StartCoroutine(c.TransitPage("Page7", "Page0"));
 				c.EndCutscene("TheEnd");
 
 			} else {
