@@ -141,6 +141,19 @@ public class StoryEndTests
 		Assert.False(Shown("Scene11", hidden), hidden);
 	}
 
+	// Tied Ben takes belt and pen from his clothes; then the ring no longer offers to take them.
+	[Fact]
+	public void TiedBenTakesBeltAndPenFromHisClothesOnce()
+	{
+		string output = Play.Load(Save(1, "Scene12", "progress=1550 usedIronbar=1 BenIsNowInScene=12", "Scene11"),
+			"wait 2\n" + Act("Hotspot_12_B_Clothes", "Pickup", 25) + "press Hotspot_12_B_Clothes\n");
+
+		AssertInOrder(output, "--- Acquired Belt", "--- Acquired Pencil", "> press Hotspot_12_B_Clothes");
+		Assert.False(GameObject.Find("Hotspot_12_B_Clothes").GetComponent<Hotspot>().pickup);
+		Assert.False(Play.Game.rm.buttonPickup.active);
+		Assert.Equal(10, GameObject.Find("Hotspot_12_Chair").GetComponent<Hotspot>().item);
+	}
+
 	////
 
 	[Fact]

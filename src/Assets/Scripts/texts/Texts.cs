@@ -454,7 +454,7 @@ public partial class Texts : MonoBehaviour {
 				c.ChangeHotspotItem(GameObject.Find("Hotspot_12_Chair"), 10);
 				yield return StartCoroutine(c.Says("#texts0_04500 Und den Kugelschreiber aus meiner Hosentasche hab ich auch.", "Ben", "tied"));	
 				yield return StartCoroutine(c.AddItem(hit, "Pencil", false));
-				c.ChangeManipulation(hit.transform.parent.gameObject, "pickup", false);
+				c.ChangeManipulation(hit, "pickup", false);
 				SetRopedBen_Scene12(hit.transform.parent.gameObject, 0, 0, 0);
 			}
 		}
