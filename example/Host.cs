@@ -205,6 +205,10 @@ public class Host
 			case "item":
 				go.GetComponent<Hotspot>().item = int.Parse(value);
 				break;
+			case "actions":
+				foreach (FieldInfo action in typeof(Hotspot).GetFields().Where(f => f.FieldType == typeof(bool) && f.Name != "showAtHotspotDisplay"))
+					action.SetValue(go.GetComponent<Hotspot>(), value.Split(',').Contains(action.Name));
+				break;
 			case "click":
 				UIButtonMessage button = go.AddComponent<UIButtonMessage>();
 				button.functionName = value.Split('.')[1];

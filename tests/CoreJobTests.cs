@@ -5,14 +5,6 @@ using Xunit;
 
 public class CoreJobTests
 {
-	// A save as LoadSave writes it: the first scene is the active one, the others visible; values as "name=value".
-	static string Save(string scenes, string values)
-	{
-		string[] s = scenes.Split(' ');
-		return "ActivePage" + s[0][5] + "\n" + values.Replace(' ', '\n') + "\n" + s[0] + " SCact\n"
-			+ string.Concat(s.Skip(1).Select(n => n + " SCvis\n"));
-	}
-
 	// Page4 after the first funeral: Sarah alive and at home.
 	const string Home = "progress=1050 SarahAtHome=1 TimesBenCameBack=1 playedCutscene61a=1 UI_CalendarEntry0=1";
 
@@ -32,7 +24,7 @@ public class CoreJobTests
 	[Fact]
 	public void J3_LookAndUseAHotspotHoldingTheRingThenClickingIt()
 	{
-		string output = Play.Load(Save("Scene41 Scene42 Scene43", Home),
+		string output = Play.Load(Play.Save("Scene41", Home, "Scene42", "Scene43"),
 			"press Hotspot_41_TV\nrelease Ring_LookAt\nwait 1\nclick Hotspot_41_TV\nwait 1\nclick Hotspot_41_TV\nwait 1\n"
 			+ "key i\nwait 2\nclick CalendarNote\nwait 1\nclick ButtonMenuOptions\nwait 1\ncheck CheckRing on\nclick ButtonOptionsOK\nwait 1\nkey i\nwait 2\n"
 			+ "click Hotspot_41_Pictures\nclick Hotspot_41_Kitchen\nclick Ring_Use\nwait 8\n");
@@ -48,7 +40,7 @@ public class CoreJobTests
 	[Fact]
 	public void J4_ARagIsPickedUpAndStuffsTheSinkThroughTheItemButton()
 	{
-		string output = Play.Load(Save("Scene43 Scene41 Scene42", Home + " UI_ItemCarkeys=1 UI_ItemGlue=1"),
+		string output = Play.Load(Play.Save("Scene43", Home + " UI_ItemCarkeys=1 UI_ItemGlue=1", "Scene41", "Scene42"),
 			"press Hotspot_43_Sink\nrelease Ring_Item\nrelease Background_43\nwait 1\n"
 			+ "press Hotspot_43_Rag\nrelease Ring_Use\nwait 8\npress Hotspot_43_Sink\nrelease Ring_Item\nwait 12\n");
 
@@ -65,7 +57,7 @@ public class CoreJobTests
 	[Fact]
 	public void J5_InventoryOpensByButtonAndKeysWithTheFamilyAndTheItems()
 	{
-		string output = Play.Load(Save("Scene43 Scene41", Home + " IsDead=2 UI_ItemCarkeys=1 UI_ItemGlue=1"),
+		string output = Play.Load(Play.Save("Scene43", Home + " IsDead=2 UI_ItemCarkeys=1 UI_ItemGlue=1", "Scene41"),
 			"press Hotspot_43_Pictures\nrelease Ring_LookAt\nkey i\nwait 12\n"
 			+ "click InventoryButtonCollider\nwait 2\nkey escape\nwait 2\nkey escape\nwait 2\nkey i\nwait 2\nkey i\nwait 2\n");
 
@@ -85,7 +77,7 @@ public class CoreJobTests
 	[Fact]
 	public void J6_TheDeathOfSarahShowsAndGreysCalendarEntriesAndTheClipMovesToTheFuneral()
 	{
-		string output = Play.Load(Save("Scene42 Scene41 Scene43", "progress=600 SarahAtHome=1 HouseTVOn=1 UI_CalendarEntry0=1"),
+		string output = Play.Load(Play.Save("Scene42", "progress=600 SarahAtHome=1 HouseTVOn=1 UI_CalendarEntry0=1", "Scene41", "Scene43"),
 			"press Hotspot_42_Bathroom\nrelease Ring_Use\nwait 250\nkey i\nwait 2\n");
 
 		UILabel[] entries = Play.Game.guiControl.calendarEntryLabels;
@@ -102,7 +94,7 @@ public class CoreJobTests
 	[Fact]
 	public void J7_AClickOnAVisibleSceneOfThePageEntersItAndPlaysItsArrival()
 	{
-		string output = Play.Load(Save("Scene31 Scene32 Scene41", "progress=1100 IsDead=2 FirstTimeAtSchool=1"),
+		string output = Play.Load(Play.Save("Scene31", "progress=1100 IsDead=2 FirstTimeAtSchool=1", "Scene32", "Scene41"),
 			"key m\nwait 2\nclick Scene33\nclick Scene41\nclick Scene32\nwait 8\n");
 
 		Assert.Contains("Warning: Scene not visible", After(output, "click Scene33"));
@@ -119,7 +111,7 @@ public class CoreJobTests
 	[Fact]
 	public void J8_AnAnswerRunsItsBranchThenTheDialogEndsOrItsAnswersComeBack()
 	{
-		string output = Play.Load(Save("Scene42 Scene41 Scene43", Home),
+		string output = Play.Load(Play.Save("Scene42", Home, "Scene41", "Scene43"),
 			"press Hotspot_42_Bathroom\nrelease Ring_Use\nwait 6\nclick Answer3\nwait 5\n"
 			+ "key m\nwait 2\nclick Scene42\nwait 2\npress Hotspot_42_Bathroom\nrelease Ring_Use\nwait 6\nclick Answer2\nwait 60\n");
 
@@ -134,7 +126,7 @@ public class CoreJobTests
 	[Fact]
 	public void J13_TheMapTurnsPagesAndAClickedSceneIsEntered()
 	{
-		string output = Play.Load(Save("Scene43 Scene41", Home),
+		string output = Play.Load(Play.Save("Scene43", Home, "Scene41"),
 			"key left\nkey m\nwait 2\nkey left\nwait 3\nkey right\nwait 3\nkey right\nwait 3\nclick Scene51\nkey left\nwait 3\nclick Scene41\nwait 3\n");
 
 		Assert.DoesNotContain("Changing page", After(output, "key left"));
@@ -149,7 +141,7 @@ public class CoreJobTests
 	[Fact]
 	public void J14_SpaceAndTheButtonShowTheEnabledHotspotsOfTheSceneOrTheMinigame()
 	{
-		string save = Save("Scene43 Scene41", Home + " UI_ItemRag=1");
+		string save = Play.Save("Scene43", Home + " UI_ItemRag=1", "Scene41");
 		Play.Load(save, "key space\nwait 1\n");
 		bool Marked(string name) { return GameObject.Find(name).GetComponent<UISlicedSprite>() != null; }
 
@@ -175,7 +167,7 @@ public class CoreJobTests
 	[InlineData("Scene64 Scene61", "progress=1100 IsDead=2 playedCutscene61a=1", "Hotspot_64_Eyes", "Ring_LookAt Ring_TimeTravel")]
 	public void RingButtonsFollowTheHotspotAndTheItemItTakes(string scenes, string values, string hotspot, string buttons)
 	{
-		Play.Load(Save(scenes, Home + " " + values), "press " + hotspot + "\n");
+		Play.Load(Play.Save(scenes.Split(' ')[0], Home + " " + values, scenes.Split(' ')[1..]), "press " + hotspot + "\n");
 
 		string[] all = { "Ring_LookAt", "Ring_Use", "Ring_Pickup", "Ring_TalkTo", "Ring_TimeTravel", "Ring_WalkTo", "Ring_Item",
 			"Ring_Carkeys", "Ring_Glue", "Ring_RepairKit", "Ring_Rag" };
@@ -190,7 +182,7 @@ public class CoreJobTests
 	[InlineData(2, "Answer1", "[BubbleText] Sarah, ich glaube, es ist besser, wenn ich heute Danny abhole.")]
 	public void BathroomAnswersReachTheirBranch(int travelTalks, string answer, string line)
 	{
-		string output = Play.Load(Save("Scene42 Scene41 Scene43", Home + " dialogSarahTravel=" + travelTalks),
+		string output = Play.Load(Play.Save("Scene42", Home + " dialogSarahTravel=" + travelTalks, "Scene41", "Scene43"),
 			"press Hotspot_42_Bathroom\nrelease Ring_Use\nwait 6\nclick " + answer + "\nwait 1\n");
 
 		Assert.Contains(line, After(output, "click " + answer));
@@ -209,7 +201,7 @@ public class CoreJobTests
 	public void PagesTurnFromTheCoverThenOnAndBack(string scenes, string values)
 	{
 		int n = scenes[5] - '0';
-		string output = Play.Load(Save(scenes, values), "key m\nwait 2\nkey right\nwait 3\nkey left\nwait 3\n");
+		string output = Play.Load(Play.Save(scenes.Split(' ')[0], values, scenes.Split(' ')[1..]), "key m\nwait 2\nkey right\nwait 3\nkey left\nwait 3\n");
 
 		Assert.Contains("Changing page from Page0 to Page" + n, output);
 		Assert.Contains("Changing page from Page" + n + " to Page" + (n + 1), After(output, "key right"));

@@ -3,12 +3,6 @@ using Xunit;
 
 public class HouseAndFuneralTests
 {
-	// A hotspot acted on through the ring (hold and release), then time to watch.
-	static string Act(string hotspot, string ring, int wait)
-	{
-		return "press Hotspot_" + hotspot + "\nrelease Ring_" + ring + "\nwait " + wait + "\n";
-	}
-
 	static string Answer(int answer, int wait)
 	{
 		return "click Answer" + answer + "\nwait " + wait + "\n";
@@ -27,36 +21,20 @@ public class HouseAndFuneralTests
 
 	const string ToScene42 = "key m\nwait 3\nclick Scene43\nwait 5\npress Hotspot_43_Bathroom\nrelease Ring_Use\nwait 5\nclick Answer0\nwait 10\n";
 
-	static int Value(string name)
-	{
-		return Play.Game.GetValue(name);
-	}
-
-	static void InOrder(string output, params string[] lines)
-	{
-		int at = 0;
-		foreach (string line in lines)
-		{
-			int next = output.IndexOf(line, at);
-			Assert.True(next >= 0, "missing, or out of order: " + line);
-			at = next + line.Length;
-		}
-	}
-
 	[Fact]
 	public void J22_AfterThePrologSarahLeavesAndDiesAndBenComesToHerFuneral()
 	{
 		string save = "ActivePage4\nprogress=600\nSarahAtHome=1\nHouseTVOn=1\nBenCouchPotato=1\nBenIsNowInScene=41\nScene41 SCact\n";
-		string output = Play.Load(save, Act("41_Kitchen", "Use", 10) + Act("43_Bathroom", "Use", 5) + Answer(0, 10) + Act("42_Bathroom", "Use", 150));
+		string output = Play.Load(save, Play.Act("Hotspot_41_Kitchen", "Use", 10) + Play.Act("Hotspot_43_Bathroom", "Use", 5) + Answer(0, 10) + Play.Act("Hotspot_42_Bathroom", "Use", 150));
 
-		InOrder(output, "[Answer0] Anklopfen.", "[BubbleText] Bin gleich soweit!", "--PROGRESS: 750 --",
+		Play.InOrder(output, "[Answer0] Anklopfen.", "[BubbleText] Bin gleich soweit!", "--PROGRESS: 750 --",
 			"[BubbleText] Tschüss mein Schatz, mach dir einen schönen Tag.",
 			"[BubbleText] Gerade gab es einen schweren Unfall auf der Kingston Road in beiden Richtungen.",
 			"[BubbleText] Ich rufe zurück, sobald ich wieder zuhause bin.", "--PROGRESS: 1000 --",
 			"[NarratorText] Freitag, 10 Uhr - Sarahs Beerdigung");
 		Assert.Equal("Page6", Play.Game.GetCurrentPage());
-		Assert.Equal(1, Value("IsDead"));
-		Assert.Equal(0, Value("SarahAtHome"));
+		Assert.Equal(1, Play.Value("IsDead"));
+		Assert.Equal(0, Play.Value("SarahAtHome"));
 	}
 
 	// J22 loop: Sarah_Bathroom's travel talk, then each answer of Sarah_WantsToGo ends in a death and a funeral.
@@ -66,13 +44,13 @@ public class HouseAndFuneralTests
 	[InlineData(2, "[BubbleText] Das ist ihr Tod...", 1, 0)]
 	public void J22_TheTravelTalkThenSarahWantsToGo(int answer, string line, int isDead, int whyIsSarahSad)
 	{
-		string output = Play.Load(Home(1050), ToScene42 + Act("42_Bathroom", "Use", 10) + Answer(0, 70) + Answer(answer, 60));
+		string output = Play.Load(Home(1050), ToScene42 + Play.Act("Hotspot_42_Bathroom", "Use", 10) + Answer(0, 70) + Answer(answer, 60));
 
-		InOrder(output, "[Answer0] Die Zeitreise ansprechen.", "[BubbleText] Na schön, ich bin dann weg. Bis heut Abend!",
+		Play.InOrder(output, "[Answer0] Die Zeitreise ansprechen.", "[BubbleText] Na schön, ich bin dann weg. Bis heut Abend!",
 			"[Answer2] Sie gehen lassen.", line, "--PROGRESS: 1100 --", "-- Page6, Scene61");
-		Assert.Equal(1, Value("dialogSarahTravel"));
-		Assert.Equal(isDead, Value("IsDead"));
-		Assert.Equal(whyIsSarahSad, Value("WhyIsSarahSad"));
+		Assert.Equal(1, Play.Value("dialogSarahTravel"));
+		Assert.Equal(isDead, Play.Value("IsDead"));
+		Assert.Equal(whyIsSarahSad, Play.Value("WhyIsSarahSad"));
 		Assert.False(Play.Game.inDialog);
 	}
 
@@ -81,10 +59,10 @@ public class HouseAndFuneralTests
 	public void J22_LassDirZeitAfterTheSecondTravelTalk()
 	{
 		string save = Home(1100, "dialogSarahTravel=2\nplayedCutscene41a=1\ndialogSarahTime=1\n");
-		string output = Play.Load(save, ToScene42 + Act("42_Bathroom", "Use", 10) + Answer(1, 60));
+		string output = Play.Load(save, ToScene42 + Play.Act("Hotspot_42_Bathroom", "Use", 10) + Answer(1, 60));
 
 		Assert.DoesNotContain("[Answer0] Die Zeitreise", output);
-		InOrder(output, "[Answer1] Lass dir bitte Zeit!", "[BubbleText] Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.",
+		Play.InOrder(output, "[Answer1] Lass dir bitte Zeit!", "[BubbleText] Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.",
 			"[BubbleText] Ich fahre jetzt los.", "[Answer2] Sie gehen lassen.");
 		Assert.True(Play.Game.inDialog);
 	}
@@ -105,12 +83,12 @@ public class HouseAndFuneralTests
 			string[] s = step.Split(' ');
 			if (step == "MAP") moves += "key m\nwait 3\nclick Scene43\nwait 5\n";
 			else if (step[0] == 'A') moves += Answer(step[1] - '0', s.Length > 1 ? int.Parse(s[1]) : 20);
-			else moves += Act(s[0], s[1], s.Length > 2 ? int.Parse(s[2]) : 12);
+			else moves += Play.Act("Hotspot_" + s[0], s[1], s.Length > 2 ? int.Parse(s[2]) : 12);
 		}
 		string output = Play.Load(Home(progress, "playedCutscene41a=1\n"), moves + "wait 60\n");
 
-		InOrder(output, line, "Changing page from Page4 to " + page);
-		Assert.Equal(isDead, Value("IsDead"));
+		Play.InOrder(output, line, "Changing page from Page4 to " + page);
+		Assert.Equal(isDead, Play.Value("IsDead"));
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 	}
 
@@ -118,11 +96,11 @@ public class HouseAndFuneralTests
 	[Fact]
 	public void FrontCarUseAsksForTheKeysUntilBenHasThem()
 	{
-		string moves = Act("41_Exit", "Use", 10) + Act("44_FrontCar", "Use", 10) + Act("44_FrontDoor", "Use", 10)
-			+ Act("41_Wardrobe", "Use", 10) + Act("41_Exit", "Use", 10) + Act("44_FrontCar", "Use", 10);
+		string moves = Play.Act("Hotspot_41_Exit", "Use", 10) + Play.Act("Hotspot_44_FrontCar", "Use", 10) + Play.Act("Hotspot_44_FrontDoor", "Use", 10)
+			+ Play.Act("Hotspot_41_Wardrobe", "Use", 10) + Play.Act("Hotspot_41_Exit", "Use", 10) + Play.Act("Hotspot_44_FrontCar", "Use", 10);
 		string output = Play.Load(Home(1750, "playedCutscene41a=1\n"), moves);
 
-		InOrder(output, "[BubbleText] Fehlt nur der Schlüssel.", "[BubbleText] Hab ihn.", "[BubbleText] Mit dem Auto käme ich rechtzeitig zum Drachenfest.");
+		Play.InOrder(output, "[BubbleText] Fehlt nur der Schlüssel.", "[BubbleText] Hab ihn.", "[BubbleText] Mit dem Auto käme ich rechtzeitig zum Drachenfest.");
 		Assert.Equal(1, output.Split("Fehlt nur der Schlüssel.").Length - 1);
 		Assert.True(Play.Game.HasItem("Carkeys"));
 	}
@@ -139,42 +117,42 @@ public class HouseAndFuneralTests
 		string output = Play.Load(Home(progress).Replace("TimesBenCameBack=1", "TimesBenCameBack=" + timesBenCameBack), "wait 80\n");
 
 		Assert.Contains(line, output);
-		Assert.Equal(progressAfter, Value("progress"));
-		Assert.Equal(sarahAtHome, Value("SarahAtHome"));
+		Assert.Equal(progressAfter, Play.Value("progress"));
+		Assert.Equal(sarahAtHome, Play.Value("SarahAtHome"));
 		Assert.False(Play.Game.inCutscene);
 	}
 
 	[Fact]
 	public void J23_ThePaterLetsBenOpenTheCoffinAndSarahsEyesTakeHimBackHome()
 	{
-		string moves = Act("62_Priest", "Use", 10) + Answer(0, 10) + Answer(2, 5) + Act("62_Coffin", "Use", 15)
-			+ Act("63_CoffinOpening", "Use", 3) + Act("63_CoffinOpening", "WalkTo", 20) + Act("64_Eyes", "LookAt", 120);
+		string moves = Play.Act("Hotspot_62_Priest", "Use", 10) + Answer(0, 10) + Answer(2, 5) + Play.Act("Hotspot_62_Coffin", "Use", 15)
+			+ Play.Act("Hotspot_63_CoffinOpening", "Use", 3) + Play.Act("Hotspot_63_CoffinOpening", "WalkTo", 20) + Play.Act("Hotspot_64_Eyes", "LookAt", 120);
 		string output = Play.Load(Funeral, moves);
 
-		InOrder(output, "[Answer0] Danke für die Worte.", "[Answer2] Ach nichts.", "[BubbleText] Danke für die Worte.", "[Answer2] Danke.",
+		Play.InOrder(output, "[Answer0] Danke für die Worte.", "[Answer2] Ach nichts.", "[BubbleText] Danke für die Worte.", "[Answer2] Danke.",
 			"[BubbleText] Gottverdammt, warum muss der erste tote Mensch, den ich zu Gesicht bekomme, meine Sarah sein?",
 			"-- Page6, Scene63", "-- Page6, Scene64", "[BubbleText] Ihr Augen sind ja offen!", "Changing page from Page6 to Page4",
 			"[BubbleText] Zuhause? Aber... wie ist das möglich?", "--PROGRESS: 1050 --");
 		Assert.Equal("Scene41", Play.Game.panel.currentScene.name);
-		Assert.Equal(0, Value("IsDead"));
-		Assert.Equal(1, Value("SarahAtHome"));
+		Assert.Equal(0, Play.Value("IsDead"));
+		Assert.Equal(1, Play.Value("SarahAtHome"));
 	}
 
 	// Page6Dialog: "Ach nichts" leaves the coffin shut; the guests answer in turn; asking the Pater opens the coffin.
 	[Fact]
 	public void Page6DialogPaterAndGuests()
 	{
-		string moves = Act("62_Priest", "Use", 10) + Answer(2, 5) + Act("62_Coffin", "Use", 10)
-			+ Act("62_Guests", "Use", 5) + Answer(0, 15) + Answer(1, 25) + Answer(2, 15) + Answer(3, 5)
-			+ Act("62_Priest", "Use", 10) + Answer(1, 15);
+		string moves = Play.Act("Hotspot_62_Priest", "Use", 10) + Answer(2, 5) + Play.Act("Hotspot_62_Coffin", "Use", 10)
+			+ Play.Act("Hotspot_62_Guests", "Use", 5) + Answer(0, 15) + Answer(1, 25) + Answer(2, 15) + Answer(3, 5)
+			+ Play.Act("Hotspot_62_Priest", "Use", 10) + Answer(1, 15);
 		string output = Play.Load(Funeral, moves);
 
-		InOrder(output, "[Answer2] Ach nichts.", "[BubbleText] Ich... bin nicht sicher, ob ich sie sehen will...",
+		Play.InOrder(output, "[Answer2] Ach nichts.", "[BubbleText] Ich... bin nicht sicher, ob ich sie sehen will...",
 			"[Answer0] Miss Belford ansprechen...", "[BubbleText] Ihr kleiner Sohn hat so an ihr gehangen, der Arme.",
 			"[BubbleText] Dieser schreckliche Unfall. Sie ist mitten hinein geraten.", "[BubbleText] Es heißt, sie war sofort tot.",
 			"[Answer3] Nicht mir den Gästen sprechen.", "[BubbleText] Pfarrer Biskip?", "[BubbleText] Wie soll es weiter gehen?",
 			"[BubbleText] Doch sie bleibt als Licht im Herzen von uns allen.", "[Answer2] Danke.");
-		Assert.Equal(1, Value("mayOpenCoffin"));
+		Assert.Equal(1, Play.Value("mayOpenCoffin"));
 		Assert.True(Play.Game.inDialog);
 	}
 
@@ -186,10 +164,10 @@ public class HouseAndFuneralTests
 	{
 		string save = Funeral.Replace("progress=1000", "progress=1100").Replace("IsDead=1", "IsDead=" + isDead)
 			.Replace("Scene62 SCact", "Scene62 SCvis\nScene63 SCvis\nScene64 SCact").Replace("=62\n", "=64\n");
-		string output = Play.Load(save, "wait 20\n" + Act("64_Eyes", "TimeTravel", 100));
+		string output = Play.Load(save, "wait 20\n" + Play.Act("Hotspot_64_Eyes", "TimeTravel", 100));
 
-		InOrder(output, line, "Changing page from Page6 to " + page, "-- " + page + ", " + scene);
-		Assert.Equal(0, Value("IsDead"));
+		Play.InOrder(output, line, "Changing page from Page6 to " + page, "-- " + page + ", " + scene);
+		Assert.Equal(0, Play.Value("IsDead"));
 		Assert.Equal(scene, Play.Game.panel.currentScene.name);
 	}
 }

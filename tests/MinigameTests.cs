@@ -4,53 +4,22 @@ using Xunit;
 
 public class MinigameTests
 {
-	// A save as LoadSave writes it: the page, the values, the active scene and the visible ones.
-	static string Save(int page, string active, string values, params string[] visible)
-	{
-		return "ActivePage" + page + "\n" + values.Replace(' ', '\n') + "\n" + active + " SCact\n"
-			+ string.Concat(visible.Select(s => s + " SCvis\n"));
-	}
-
-	// Hold-and-release on a hotspot, then wait.
-	static string Act(string hotspot, string ring, float wait)
-	{
-		return "press " + hotspot + "\nrelease Ring_" + ring + "\nwait " + wait.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\n";
-	}
-
-	static int Value(string name) { return Play.Game.GetValue(name); }
-
-	static void AssertScene(string page, string scene)
-	{
-		Assert.Equal(page, Play.Game.GetCurrentPage());
-		Assert.Equal(scene, Play.Game.panel.currentScene.name);
-	}
-
-	static void AssertInOrder(string output, params string[] lines)
-	{
-		int at = 0;
-		foreach (string line in lines)
-		{
-			int next = output.IndexOf(line, at);
-			Assert.True(next >= 0, "missing, or out of order: " + line);
-			at = next + line.Length;
-		}
-	}
 
 	////
 
 	[Theory]
-	[InlineData(6, "Scene64", "progress=1100 IsDead=2 BenIsNowInScene=64", "Hotspot_64_Eyes", "TimeTravel", "Page3", "Scene31", "[BubbleText] Es hat scheinbar funktioniert. Es ist wieder Dienstag.")]
-	[InlineData(1, "Scene12", "progress=1425 KimDied=1 KimIsDead=1 usedIronbar=1 BenIsNowInScene=12", "Hotspot_12_Torture", "TimeTravel", "Page1", "Scene11", "--PROGRESS: 1410 --")]
-	[InlineData(5, "Scene52", "progress=1300 IsDead=1 BenIsNowInScene=52", "Hotspot_52_SarahEyes", "Use", "Page4", "Scene41", "[BubbleText] Da bin ich wieder...")]
-	[InlineData(5, "Scene55", "progress=1300 IsDead=1 BenIsNowInScene=55", "Hotspot_55_Eyes", "Use", "Page1", "Scene11", "[BubbleText] Wo bin ich hier?")]
-	public void TimeTravelThroughTheEyesLeadsToTheTargetSceneAndItsArrival(int page, string scene, string values, string hotspot, string ring, string targetPage, string targetScene, string arrival)
+	[InlineData("Scene64", "progress=1100 IsDead=2 BenIsNowInScene=64", "Hotspot_64_Eyes", "TimeTravel", "Page3", "Scene31", "[BubbleText] Es hat scheinbar funktioniert. Es ist wieder Dienstag.")]
+	[InlineData("Scene12", "progress=1425 KimDied=1 KimIsDead=1 usedIronbar=1 BenIsNowInScene=12", "Hotspot_12_Torture", "TimeTravel", "Page1", "Scene11", "--PROGRESS: 1410 --")]
+	[InlineData("Scene52", "progress=1300 IsDead=1 BenIsNowInScene=52", "Hotspot_52_SarahEyes", "Use", "Page4", "Scene41", "[BubbleText] Da bin ich wieder...")]
+	[InlineData("Scene55", "progress=1300 IsDead=1 BenIsNowInScene=55", "Hotspot_55_Eyes", "Use", "Page1", "Scene11", "[BubbleText] Wo bin ich hier?")]
+	public void TimeTravelThroughTheEyesLeadsToTheTargetSceneAndItsArrival(string scene, string values, string hotspot, string ring, string targetPage, string targetScene, string arrival)
 	{
-		string output = Play.Load(Save(page, scene, values), "wait 4\n" + Act(hotspot, ring, 50));
+		string output = Play.Load(Play.Save(scene, values), "wait 4\n" + Play.Act(hotspot, ring, 50));
 
-		AssertInOrder(output, "-- Starting Cutscene 'TimeTravel_", "-- " + targetPage + ", " + targetScene, arrival);
-		AssertScene(targetPage, targetScene);
+		Play.InOrder(output, "-- Starting Cutscene 'TimeTravel_", "-- " + targetPage + ", " + targetScene, arrival);
+		Play.AssertScene(targetPage, targetScene);
 		Assert.False(Play.Game.inTimeTravel, "the time-travel effect ended");
-		Assert.Equal(0, Value(page == 1 ? "KimIsDead" : "IsDead"));
+		Assert.Equal(0, Play.Value(scene == "Scene12" ? "KimIsDead" : "IsDead"));
 	}
 
 	////
@@ -60,16 +29,16 @@ public class MinigameTests
 	[Fact]
 	public void HookTakesTheBowlAt99AndTheBoneSawAt102()
 	{
-		string output = Play.Load(Save(1, "Scene12", HookSave, "Scene11"), Act("Hotspot_12_B_Remote", "Use", 2)
-			+ Act("Hotspot_12_MG_Left", "Use", 1) + Act("Hotspot_12_MG_Center", "Use", 6)
-			+ Act("Hotspot_12_MG_Right", "Use", 1) + Act("Hotspot_12_MG_Right", "Use", 1) + Act("Hotspot_12_MG_Right", "Use", 1)
-			+ Act("Hotspot_12_MG_Center", "Use", 8));
+		string output = Play.Load(Play.Save("Scene12", HookSave, "Scene11"), Play.Act("Hotspot_12_B_Remote", "Use", 2)
+			+ Play.Act("Hotspot_12_MG_Left", "Use", 1) + Play.Act("Hotspot_12_MG_Center", "Use", 6)
+			+ Play.Act("Hotspot_12_MG_Right", "Use", 1) + Play.Act("Hotspot_12_MG_Right", "Use", 1) + Play.Act("Hotspot_12_MG_Right", "Use", 1)
+			+ Play.Act("Hotspot_12_MG_Center", "Use", 8));
 
-		AssertInOrder(output, "0, 99, dir: center", "[BubbleText] Die Schale hängt am Haken!", "1, 102, dir: center", "[BubbleText] Eine Knochensäge!", "--- Acquired Bonesaw");
+		Play.InOrder(output, "0, 99, dir: center", "[BubbleText] Die Schale hängt am Haken!", "1, 102, dir: center", "[BubbleText] Eine Knochensäge!", "--- Acquired Bonesaw");
 		Assert.DoesNotContain("Exception", output);
 		Assert.True(Play.Game.HasItem("Bonesaw"));
-		Assert.Equal(1, Value("HookAndBowl"));
-		Assert.Equal(100, Value("MG_Hook"));
+		Assert.Equal(1, Play.Value("HookAndBowl"));
+		Assert.Equal(100, Play.Value("MG_Hook"));
 		Assert.False(Play.Game.inMinigame);
 	}
 
@@ -79,17 +48,17 @@ public class MinigameTests
 	[InlineData("Right", 4, "0, 103, dir: left")]
 	public void HookStopsAtItsEndsAndQuitReturnsItTo100(string button, int moves, string firstStepBack)
 	{
-		string commands = Act("Hotspot_12_B_Remote", "Use", 2);
+		string commands = Play.Act("Hotspot_12_B_Remote", "Use", 2);
 		for (int i = 0; i < moves; i++)
-			commands += Act("Hotspot_12_MG_" + button, "Use", 1);
+			commands += Play.Act("Hotspot_12_MG_" + button, "Use", 1);
 
-		string output = Play.Load(Save(1, "Scene12", HookSave, "Scene11"), commands + Act("Hotspot_12_MG_Quit", "Use", 4));
+		string output = Play.Load(Play.Save("Scene12", HookSave, "Scene11"), commands + Play.Act("Hotspot_12_MG_Quit", "Use", 4));
 
 		string beforeQuit = output.Substring(0, output.IndexOf("release Ring_Use", output.IndexOf("press Hotspot_12_MG_Quit")));
 		Assert.Equal(moves - 1, beforeQuit.Split("dir: " + button.ToLower()).Length - 1);
 		Assert.Contains(firstStepBack, output);
-		Assert.Equal(100, Value("MG_Hook"));
-		Assert.Equal(0, Value("ItIsSpecialHotspotTime"));
+		Assert.Equal(100, Play.Value("MG_Hook"));
+		Assert.Equal(0, Play.Value("ItIsSpecialHotspotTime"));
 		Assert.False(Play.Game.inMinigame);
 	}
 
@@ -99,19 +68,19 @@ public class MinigameTests
 
 	static string Valves(params int[] valves)
 	{
-		return Act("Hotspot_13_Pipe", "Use", 2) + string.Concat(valves.Select(v => Act("Hotspot_13_MG4_Valve" + v, "Use", 1)))
-			+ Act("Hotspot_13_MG4_Quit", "Use", 20);
+		return Play.Act("Hotspot_13_Pipe", "Use", 2) + string.Concat(valves.Select(v => Play.Act("Hotspot_13_MG4_Valve" + v, "Use", 1)))
+			+ Play.Act("Hotspot_13_MG4_Quit", "Use", 20);
 	}
 
 	[Fact]
 	public void ValvesSetAsTheMurdererDidWinAndQuitClosesThePanel()
 	{
-		string output = Play.Load(Save(1, "Scene13", ValveSave, "Scene11", "Scene12"), Valves(1, 3) + Act("Hotspot_13_Pipe", "Use", 4));
+		string output = Play.Load(Play.Save("Scene13", ValveSave, "Scene11", "Scene12"), Valves(1, 3) + Play.Act("Hotspot_13_Pipe", "Use", 4));
 
-		AssertInOrder(output, "[BubbleText] Jetzt sind die Ventile eingestellt wie der Mörder es getan hat.",
+		Play.InOrder(output, "[BubbleText] Jetzt sind die Ventile eingestellt wie der Mörder es getan hat.",
 			"[BubbleText] Das dürfte Kims Mörder eine Weile oben halten.", "[BubbleText] Ich lasse die Ventile lieber in dieser Stellung.");
-		Assert.Equal(1, Value("MG4Won"));
-		Assert.Equal(0, Value("MGValveThere"));
+		Assert.Equal(1, Play.Value("MG4Won"));
+		Assert.Equal(0, Play.Value("MGValveThere"));
 		Assert.False(Play.Game.inMinigame);
 	}
 
@@ -122,9 +91,9 @@ public class MinigameTests
 	[InlineData(new[] { 1, 2, 3, 2 }, 1)]
 	public void OnlyTheMurderersValveCombinationWins(int[] valves, int won)
 	{
-		string output = Play.Load(Save(1, "Scene13", ValveSave, "Scene11", "Scene12"), Valves(valves));
+		string output = Play.Load(Play.Save("Scene13", ValveSave, "Scene11", "Scene12"), Valves(valves));
 
-		Assert.Equal(won, Value("MG4Won"));
+		Assert.Equal(won, Play.Value("MG4Won"));
 		Assert.Equal(won == 1, output.Contains("[BubbleText] Jetzt sind die Ventile eingestellt"));
 		Assert.False(Play.Game.inMinigame);
 	}
@@ -136,13 +105,13 @@ public class MinigameTests
 	[Fact]
 	public void SteeringWheelLeftThenPedalThenRightForcesTheTeensOffTheRoad()
 	{
-		string output = Play.Load(Save(2, "Scene22", "progress=1850 HuntingHillbillies=1 BenIsNowInScene=22", "Scene21"),
+		string output = Play.Load(Play.Save("Scene22", "progress=1850 HuntingHillbillies=1 BenIsNowInScene=22", "Scene21"),
 			"wait 10\n" + WheelLeft + "wait 14\npress HS_Forward\nwait 2\nrelease HS_Forward\nwait 15\n" + WheelRight + "wait 10\n");
 
-		AssertInOrder(output, "[BubbleText] Ich muss sie stoppen. Egal wie!", "-- Page2, Scene23",
+		Play.InOrder(output, "[BubbleText] Ich muss sie stoppen. Egal wie!", "-- Page2, Scene23",
 			"[BubbleText] Wenn ihnen was passiert, kann ich es rückgängig machen.", "-- Page2, Scene24",
 			"[BubbleText] Ich kann es rückgängig machen, klar? Also los!", "--PROGRESS: 1900 --");
-		Assert.Equal(0, Value("KiteArrivesToCrash"));
+		Assert.Equal(0, Play.Value("KiteArrivesToCrash"));
 	}
 
 	// In Scene23 the wheel turned past +-0.32 picks left (the crash) or right (back to Scene22); the pedal counts
@@ -154,12 +123,12 @@ public class MinigameTests
 	[InlineData("press HS_Forward\nwait 1\nrelease HS_Forward\n", "Scene23", 1860)]
 	public void SteeringWheelAndPedalPickTheRoadOnlyPastTheirThresholds(string drive, string scene, int progress)
 	{
-		string output = Play.Load(Save(2, "Scene23", "progress=1860 HuntingHillbillies=1 BenIsNowInScene=23", "Scene21", "Scene22"),
+		string output = Play.Load(Play.Save("Scene23", "progress=1860 HuntingHillbillies=1 BenIsNowInScene=23", "Scene21", "Scene22"),
 			"wait 7\n" + drive + "wait 20\n");
 
 		Assert.Equal(scene, Play.Game.panel.currentScene.name);
-		Assert.Equal(progress, Value("progress"));
-		Assert.Equal(scene == "Scene53" ? 1 : 0, Value("KiteArrivesToCrash"));
+		Assert.Equal(progress, Play.Value("progress"));
+		Assert.Equal(scene == "Scene53" ? 1 : 0, Play.Value("KiteArrivesToCrash"));
 		Assert.DoesNotContain("is not on screen", output);
 	}
 
@@ -168,12 +137,12 @@ public class MinigameTests
 	[Fact]
 	public void ScheduleClipOnTheGymTellsWhereClass2bIsAndOpensTheGym()
 	{
-		string output = Play.Load(Save(3, "Scene33", "progress=1100 whereIsDanny=2 FirstTimeAtSchool=1 FirstTimeSchedule=1 BenIsNowInScene=33", "Scene31", "Scene32"),
-			"click Room3\nwait 4\nclick Room8\nwait 6\nkey m\nwait 3\nclick Scene31\nwait 4\n" + Act("Hotspot_31_Gym", "Use", 4));
+		string output = Play.Load(Play.Save("Scene33", "progress=1100 whereIsDanny=2 FirstTimeAtSchool=1 FirstTimeSchedule=1 BenIsNowInScene=33", "Scene31", "Scene32"),
+			"click Room3\nwait 4\nclick Room8\nwait 6\nkey m\nwait 3\nclick Scene31\nwait 4\n" + Play.Act("Hotspot_31_Gym", "Use", 4));
 
-		AssertInOrder(output, "[BubbleText] Danny ist in der Klasse 2b...", "[BubbleText] Die Klasse 2b hat heute in der Turnhalle Unterricht.", "-- Page3, Scene34");
-		Assert.Equal(4, Value("whereIsDanny"));
-		AssertScene("Page3", "Scene34");
+		Play.InOrder(output, "[BubbleText] Danny ist in der Klasse 2b...", "[BubbleText] Die Klasse 2b hat heute in der Turnhalle Unterricht.", "-- Page3, Scene34");
+		Assert.Equal(4, Play.Value("whereIsDanny"));
+		Play.AssertScene("Page3", "Scene34");
 	}
 
 	////
@@ -181,16 +150,16 @@ public class MinigameTests
 	[Fact]
 	public void CarIgnitionWithScrewdriverAndHammerStartsTheCarToPage4()
 	{
-		string output = Play.Load(Save(1, "Scene15", "progress=1600 UI_ItemScrewdriver=1 UI_ItemHammer=1 UI_ItemStone=1 tookAStone=1 FirstTimeSomewhereOutside=1 BenIsNowInScene=15", "Scene14"),
-			Act("Hotspot_15_Car", "Item", 9) + Act("Hotspot_15_Car", "Use", 12) + Act("Hotspot_15_EP_Lock", "Item", 4)
-			+ Act("Hotspot_15_EP_Screwdriver", "Use", 4) + Act("Hotspot_15_EP_Screwdriver", "Item", 8) + Act("Hotspot_15_EP_Lock", "Item", 8)
-			+ Act("Hotspot_15_EP_Screwdriver", "Use", 90));
+		string output = Play.Load(Play.Save("Scene15", "progress=1600 UI_ItemScrewdriver=1 UI_ItemHammer=1 UI_ItemStone=1 tookAStone=1 FirstTimeSomewhereOutside=1 BenIsNowInScene=15", "Scene14"),
+			Play.Act("Hotspot_15_Car", "Item", 9) + Play.Act("Hotspot_15_Car", "Use", 12) + Play.Act("Hotspot_15_EP_Lock", "Item", 4)
+			+ Play.Act("Hotspot_15_EP_Screwdriver", "Use", 4) + Play.Act("Hotspot_15_EP_Screwdriver", "Item", 8) + Play.Act("Hotspot_15_EP_Lock", "Item", 8)
+			+ Play.Act("Hotspot_15_EP_Screwdriver", "Use", 90));
 
-		AssertInOrder(output, "[BubbleText] Damit ist das Auto offen.", "[BubbleText] Steckt.", "[BubbleText] Kann ihn nicht drehen.",
+		Play.InOrder(output, "[BubbleText] Damit ist das Auto offen.", "[BubbleText] Steckt.", "[BubbleText] Kann ihn nicht drehen.",
 			"[BubbleText] So geht's.", "[BubbleText] Perfekt. Damit kann ich den Wagen jederzeit starten.",
 			"[BubbleText] Ich hoffe, ich komme noch rechtzeitig.", "-- Page4, Scene41", "--PROGRESS: 1700 --");
-		Assert.Equal(3, Value("MG3_Screw"));
-		AssertScene("Page4", "Scene41");
+		Assert.Equal(3, Play.Value("MG3_Screw"));
+		Play.AssertScene("Page4", "Scene41");
 		Assert.False(Play.Game.inMinigame);
 	}
 }

@@ -1,6 +1,8 @@
 // Plays commands through the example host, as a player would, and keeps what it printed.
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +47,41 @@ public static class Play
 	}
 
 	public static Main Game { get { return Camera.main.GetComponent<Main>(); } }
+
+	public static int Value(string name) { return Game.GetValue(name); }
+
+	// A save as LoadSave writes it: the active scene's page, the values ("name=value", space-separated), the active
+	// scene and the visible ones.
+	public static string Save(string active, string values, params string[] visible)
+	{
+		return "ActivePage" + active[5] + "\n" + values.Replace(' ', '\n') + "\n" + active + " SCact\n"
+			+ string.Concat(visible.Select(s => s + " SCvis\n"));
+	}
+
+	// Hold-and-release on a hotspot, then time to watch.
+	public static string Act(string hotspot, string ring, float wait)
+	{
+		return "press " + hotspot + "\nrelease Ring_" + ring + "\nwait " + wait.ToString(CultureInfo.InvariantCulture) + "\n";
+	}
+
+	// The lines were printed in this order, and no exception.
+	public static void InOrder(string output, params string[] lines)
+	{
+		int at = 0;
+		foreach (string line in lines)
+		{
+			int next = output.IndexOf(line, at);
+			Assert.True(next >= 0, "missing, or out of order: " + line);
+			at = next + line.Length;
+		}
+		Assert.DoesNotContain("Exception", output);
+	}
+
+	public static void AssertScene(string page, string scene)
+	{
+		Assert.Equal(page, Game.GetCurrentPage());
+		Assert.Equal(scene, Game.panel.currentScene.name);
+	}
 
 	// The cover after the first start: the options note closed again.
 	public const string Cover = "wait 6\nclick ButtonOptionsOK\nwait 1\n";

@@ -20,41 +20,22 @@ public class SchoolCrashTests
 		return Play.Load(save, commands, data);
 	}
 
-	// Press on a hotspot, release on a ring button, then let the game go on.
-	static string Ring(string hotspot, string button, int wait)
-	{
-		return "press Hotspot_" + hotspot + "\nwait 0.5\nrelease Ring_" + button + "\nwait " + wait + "\n";
-	}
-
 	static string Map(string scene) { return "key m\nwait 3\nclick " + scene + "\nwait 3\n"; }
-
-	static void InOrder(string output, params string[] lines)
-	{
-		int at = 0;
-		foreach (string line in lines)
-		{
-			int next = output.IndexOf(line, at);
-			Assert.True(next >= 0, "missing, or out of order: " + line);
-			at = next + line.Length;
-		}
-		Assert.DoesNotContain("Exception", output);
-		Assert.DoesNotContain("has no object", output);
-	}
 
 	[Fact]
 	public void J24_ThroughDannysEyesToTheSchoolTheGymDannyAndTheCrash()
 	{
-		string output = Load(DannysCoffin, Ring("64_Eyes", "TimeTravel", 25)
-			+ Ring("31_Entrance", "Use", 6) + Ring("32_Schedule", "Use", 6) + Ring("33_Classes", "LookAt", 5)
-			+ Map("Scene32") + Ring("32_Paintings", "LookAt", 4) + Map("Scene33") + "click Room8\nwait 3\n"
-			+ Map("Scene32") + Ring("32_Window", "Use", 5) + Ring("31_Colors", "Use", 3) + Ring("31_Window", "Use", 4)
-			+ Ring("32_Exit", "Use", 5) + Ring("31_GymWall", "Item", 3) + Ring("31_Gym", "Use", 4)
-			+ Ring("34_Worker", "Use", 4) + "click Answer0\nwait 10\n" + Ring("34_Hall1", "Use", 4)
-			+ Ring("34_LockerRooms", "Use", 4) + Ring("34_RoomLeft", "Use", 3) + "click Answer1\nwait 8\n"
-			+ Ring("34_Boy", "Use", 3) + "click Answer1\nwait 6\nclick Answer0\nwait 4\nclick Answer0\nwait 4\n"
-			+ Ring("34_RoomLeft", "Use", 3) + Ring("34_Hall2", "Use", 2) + Ring("34_Danny", "Use", 30));
+		string output = Load(DannysCoffin, Play.Act("Hotspot_64_Eyes", "TimeTravel", 25)
+			+ Play.Act("Hotspot_31_Entrance", "Use", 6) + Play.Act("Hotspot_32_Schedule", "Use", 6) + Play.Act("Hotspot_33_Classes", "LookAt", 5)
+			+ Map("Scene32") + Play.Act("Hotspot_32_Paintings", "LookAt", 4) + Map("Scene33") + "click Room8\nwait 3\n"
+			+ Map("Scene32") + Play.Act("Hotspot_32_Window", "Use", 5) + Play.Act("Hotspot_31_Colors", "Use", 3) + Play.Act("Hotspot_31_Window", "Use", 4)
+			+ Play.Act("Hotspot_32_Exit", "Use", 5) + Play.Act("Hotspot_31_GymWall", "Item", 3) + Play.Act("Hotspot_31_Gym", "Use", 4)
+			+ Play.Act("Hotspot_34_Worker", "Use", 4) + "click Answer0\nwait 10\n" + Play.Act("Hotspot_34_Hall1", "Use", 4)
+			+ Play.Act("Hotspot_34_LockerRooms", "Use", 4) + Play.Act("Hotspot_34_RoomLeft", "Use", 3) + "click Answer1\nwait 8\n"
+			+ Play.Act("Hotspot_34_Boy", "Use", 3) + "click Answer1\nwait 6\nclick Answer0\nwait 4\nclick Answer0\nwait 4\n"
+			+ Play.Act("Hotspot_34_RoomLeft", "Use", 3) + Play.Act("Hotspot_34_Hall2", "Use", 2) + Play.Act("Hotspot_34_Danny", "Use", 30));
 
-		InOrder(output, "[NarratorText] Dienstag, 14 Uhr", "[BubbleText] Danny muss hier in der Nähe sein - lebendig.",
+		Play.InOrder(output, "[NarratorText] Dienstag, 14 Uhr", "[BubbleText] Danny muss hier in der Nähe sein - lebendig.",
 			"[BubbleText] Verdammt, ich hab's vergessen...", "[BubbleText] Und hier steht auch, was ich wissen muss: 'Daniel, 2b'.",
 			"[BubbleText] Die Klasse 2b hat heute in der Turnhalle Unterricht.", "--- Acquired Colors",
 			"[BubbleText] Das wollte ich schon immer mal machen.", "-- Page3, Scene34",
@@ -71,12 +52,12 @@ public class SchoolCrashTests
 	[Fact]
 	public void J25_SarahsCarTheGloveBoxTheHearseAndKimsEyesToPage1()
 	{
-		string output = Load(Crash, Ring("53_CarSarah", "Use", 3) + Ring("51_CarSarah", "Use", 4)
-			+ Ring("52_GloveBox", "Use", 3) + Ring("52_GloveBox", "Pickup", 4) + Map("Scene53")
-			+ Ring("53_Hearse", "Use", 3) + Ring("54_Ironbar", "Pickup", 4) + Ring("54_Car", "Item", 4)
-			+ Ring("54_Coffin", "Item", 4) + Ring("54_Corpse", "Use", 4) + Ring("55_Eyes", "Use", 25));
+		string output = Load(Crash, Play.Act("Hotspot_53_CarSarah", "Use", 3) + Play.Act("Hotspot_51_CarSarah", "Use", 4)
+			+ Play.Act("Hotspot_52_GloveBox", "Use", 3) + Play.Act("Hotspot_52_GloveBox", "Pickup", 4) + Map("Scene53")
+			+ Play.Act("Hotspot_53_Hearse", "Use", 3) + Play.Act("Hotspot_54_Ironbar", "Pickup", 4) + Play.Act("Hotspot_54_Car", "Item", 4)
+			+ Play.Act("Hotspot_54_Coffin", "Item", 4) + Play.Act("Hotspot_54_Corpse", "Use", 4) + Play.Act("Hotspot_55_Eyes", "Use", 25));
 
-		InOrder(output, "[BubbleText] Oh Sarah...", "[BubbleText] Mein Schraubendreher liegt noch hier drin.",
+		Play.InOrder(output, "[BubbleText] Oh Sarah...", "[BubbleText] Mein Schraubendreher liegt noch hier drin.",
 			"--- Acquired Screwdriver", "--- Acquired Ironbar", "--- Lost Screwdriver", "[BubbleText] Das wird bestimmt kein schöner Anblick.",
 			"[BubbleText] Vielleicht kann sie mir helfen Sarah zu retten.", "[BubbleText] Mal sehen wieviel Zeit du mir verschaffen kannst...",
 			"Changing page from Page5 to Page1", "[BubbleText] Wo bin ich hier?");
@@ -96,10 +77,10 @@ public class SchoolCrashTests
 	{
 		string commands = "";
 		foreach (string a in actions.Split(' '))
-			commands += Ring(a.Split('|')[0], a.Split('|')[1], int.Parse(a.Split('|')[2]));
+			commands += Play.Act("Hotspot_" + a.Split('|')[0], a.Split('|')[1], int.Parse(a.Split('|')[2]));
 		string output = Load(save, commands);
 
-		InOrder(output, line);
+		Play.InOrder(output, line);
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 		Assert.Equal(value, Play.Game.GetValue(name));
 		if (actions.Contains("Trucker"))
@@ -116,7 +97,7 @@ public class SchoolCrashTests
 	{
 		string output = Load("ActivePage5\n" + values + "\nBenIsNowInScene=53\nScene53 SCact\nScene54 SCvis\n", "wait 20\n");
 
-		InOrder(output, line);
+		Play.InOrder(output, line);
 		Assert.Equal(value, Play.Game.GetValue(name));
 		Assert.Equal(name == "playCutscene53b", !GameObject.Find("Scene54").GetComponent<Scene>().visible);
 	}
@@ -130,9 +111,9 @@ public class SchoolCrashTests
 		"[BubbleText] Kannst du den Mattenwagen nach links schieben?", "Page3", "MatWagonLeft", 1)]
 	public void Page3DialogAnswers(string save, string hotspot, string answers, string line, string page, string name, int value)
 	{
-		string output = Load(save, Ring(hotspot.Split('|')[0], "Use", int.Parse(hotspot.Split('|')[1])) + answers + "\n");
+		string output = Load(save, Play.Act("Hotspot_" + hotspot.Split('|')[0], "Use", int.Parse(hotspot.Split('|')[1])) + answers + "\n");
 
-		InOrder(output, line);
+		Play.InOrder(output, line);
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 		Assert.Equal(value, Play.Game.GetValue(name));
 		Assert.False(Play.Game.inDialog);
@@ -153,10 +134,10 @@ public class SchoolCrashTests
 	{
 		string commands = "";
 		foreach (string h in hotspots.Split(' '))
-			commands += Ring(h.Split('|')[0], "Use", int.Parse(h.Split('|')[1]));
+			commands += Play.Act("Hotspot_" + h.Split('|')[0], "Use", int.Parse(h.Split('|')[1]));
 		string output = Load(save, commands + answers + "\n");
 
-		InOrder(output, line);
+		Play.InOrder(output, line);
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 		Assert.Equal(value, Play.Game.GetValue(name));
 		Assert.False(Play.Game.inDialog || Play.Game.inMinigame || Play.Game.inCutscene);
