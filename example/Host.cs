@@ -65,18 +65,11 @@ public class Host
 				Vector3? point = ScreenPoint(arg);
 				if (point == null)
 					return;
+				MoveMouse(point.Value);
 				if (cmd[0] != "release")
-					MoveMouse(point.Value);
-				if (cmd[0] != "press")
-				{
-					if (cmd[0] == "click")
-						Press(true);
-					else
-						MoveMouse(point.Value);
-					Press(false);
-				}
-				else
 					Press(true);
+				if (cmd[0] != "press")
+					Press(false);
 				break;
 			case "key":
 				Input.PressKey(arg);
