@@ -156,10 +156,9 @@ public class HouseAndFuneralTests
 		Assert.True(Play.Game.inDialog);
 	}
 
-	// Scene64 Eyes at the later funerals: Sarah's eyes take Ben home, Danny's to the school.
+	// Scene64 Eyes at a later funeral: Sarah's eyes take Ben home (Danny's to the school: MinigameTests).
 	[Theory]
 	[InlineData(1, "Page4", "Scene41", "[BubbleText] Bis gleich, Sarah...")]
-	[InlineData(2, "Page3", "Scene31", "[BubbleText] Gleich bist du nie gestorben, Danny...")]
 	public void EyesTravelBackAfterTheFirstFuneral(int isDead, string page, string scene, string line)
 	{
 		string save = Funeral.Replace("progress=1000", "progress=1100").Replace("IsDead=1", "IsDead=" + isDead)

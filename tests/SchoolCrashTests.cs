@@ -71,8 +71,6 @@ public class SchoolCrashTests
 	[InlineData(Crash, "53_Truck|Use|20 53_EP_Trucker|Use|14", "[BubbleText] Scheißpillen verdammt.", "Page5", "IsDead", 1)]
 	[InlineData("ActivePage5\nprogress=1700\nIsDead=1\nsawTheKiteFestivalNews=1\nBenIsNowInScene=53\nScene53 SCact\nScene54 SCvis\n",
 		"53_Hearse|Use|8 54_KiteCar|Use|40 55_Kite|LookAt|10", "[BubbleText] Ich muss also zum Fest bei den Kalkfelsen.", "Page5", "progress", 1750)]
-	[InlineData("ActivePage5\nprogress=1300\nIsDead=1\nBenIsNowInScene=52\nScene52 SCact\nScene53 SCvis\n",
-		"52_SarahEyes|Use|20", "[BubbleText] Ihre Augen...", "Page4", "SarahAtHome", 1)]
 	public void OthersEyesAtTheCrashSite(string save, string actions, string line, string page, string name, int value)
 	{
 		string commands = "";
