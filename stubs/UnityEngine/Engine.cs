@@ -278,11 +278,5 @@ namespace UnityEngine
 			float h = halfHeight(viewport.z);
 			return transform.position + new Vector3((viewport.x * 2 - 1) * h * aspect, (viewport.y * 2 - 1) * h, viewport.z);
 		}
-
-		public Vector3 WorldToScreenPoint(Vector3 world)
-		{
-			Vector3 v = WorldToViewportPoint(world);
-			return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
-		}
 	}
 }
