@@ -63,9 +63,10 @@ public class Host
 			case "press":
 			case "release":
 				Vector3? point = ScreenPoint(arg);
-				if (point == null)
+				if (point != null)
+					MoveMouse(point.Value);
+				else if (cmd[0] != "release")
 					return;
-				MoveMouse(point.Value);
 				if (cmd[0] != "release")
 					Press(true);
 				if (cmd[0] != "press")

@@ -67,15 +67,17 @@ public class HouseAndFuneralTests
 		Assert.True(Play.Game.inDialog);
 	}
 
-	// J22 loop jobs: car keys, flood, phone, car and bike change the day, and someone dies all the same.
+	// J22 loop jobs: car keys, flood, phone, car and bike change the day, and someone dies all the same. After the phone
+	// call about Danny the guests talk on arrival in Scene62, though they did at Sarah's funeral.
 	[Theory]
-	[InlineData(1050, "41_Wardrobe Use|MAP|43_Drawer Item", "[BubbleText] Dachte ich, aber jetzt ist er weg. Hm.", 2, "Page6")]
+	[InlineData(1050, "41_Wardrobe Use|MAP|43_Drawer Item 75", "[BubbleText] Dachte ich, aber jetzt ist er weg. Hm.", 2, "Page6",
+		"[BubbleText] Der arme Junge. Er war ein richtiger kleiner Sonnenschein.")]
 	[InlineData(1050, "MAP|43_Rag Use|43_Sink Item|43_Sink Use", "[BubbleText] Jetzt kann ich Danny nicht abholen...", 2, "Page6")]
 	[InlineData(1100, "41_Phone Use 45|A2 60", "[BubbleText] Mr. Freeman, hören Sie? Danny war nicht mehr da, er ist schon gegangen.", 2, "Page6")]
 	[InlineData(1050, "41_Wardrobe Use|41_Exit Use|44_FrontCar Item|A0", "[BubbleText] Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!", 2, "Page6")]
 	[InlineData(1200, "41_Wardrobe Use|41_Exit Use|44_FrontCar Item|A1", "[BubbleText] Ich muss rasen.", 2, "Page5")]
 	[InlineData(1050, "MAP|43_Drawer Use|43_Exit Use|41_Exit Use|44_Garage Use|45_Glue Use|45_Bike Item 60|A2", "[BubbleText] Das ist ihr Tod...", 1, "Page6")]
-	public void J22_LoopJobs(int progress, string steps, string line, int isDead, string page)
+	public void J22_LoopJobs(int progress, string steps, string line, int isDead, string page, string arrival = "")
 	{
 		string moves = "";
 		foreach (string step in steps.Split('|'))
@@ -87,7 +89,7 @@ public class HouseAndFuneralTests
 		}
 		string output = Play.Load(Home(progress, "playedCutscene41a=1\n"), moves + "wait 60\n");
 
-		Play.InOrder(output, line, "Changing page from Page4 to " + page);
+		Play.InOrder(output, line, "Changing page from Page4 to " + page, arrival);
 		Assert.Equal(isDead, Play.Value("IsDead"));
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 	}

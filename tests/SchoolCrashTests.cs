@@ -66,9 +66,10 @@ public class SchoolCrashTests
 		Assert.Equal(0, Play.Game.GetValue("IsDead"));
 	}
 
-	// Ben looks into other dead eyes at the crash site: the trucker's, the kite car's, Sarah's.
+	// Ben looks into other dead eyes at the crash site: the trucker's, the kite car's, Sarah's. From the truck, Scene53 is put
+	// out: the hearse takes no click (its ring never opens) and the truck's panel hotspot still does.
 	[Theory]
-	[InlineData(Crash, "53_Truck|Use|20 53_EP_Trucker|Use|14", "[BubbleText] Scheißpillen verdammt.", "Page5", "IsDead", 1)]
+	[InlineData(Crash, "53_Truck|Use|20 53_Hearse|Use|3 53_EP_Trucker|Use|14", "[BubbleText] Scheißpillen verdammt.", "Page5", "IsDead", 1)]
 	[InlineData("ActivePage5\nprogress=1700\nIsDead=1\nsawTheKiteFestivalNews=1\nBenIsNowInScene=53\nScene53 SCact\nScene54 SCvis\n",
 		"53_Hearse|Use|8 54_KiteCar|Use|40 55_Kite|LookAt|10", "[BubbleText] Ich muss also zum Fest bei den Kalkfelsen.", "Page5", "progress", 1750)]
 	public void OthersEyesAtTheCrashSite(string save, string actions, string line, string page, string name, int value)
@@ -117,8 +118,9 @@ public class SchoolCrashTests
 		Assert.False(Play.Game.inDialog);
 	}
 
+	// In Granny's car Scene53 is put out: the hearse takes no click, the car's panel hotspot does.
 	[Theory]
-	[InlineData(Crash, "53_CarOldWoman|20 53_EP_Granny|3", "click Answer0\nwait 15", "[BubbleText] Wie heißen Sie? Mein Name ist Ben Freeman.", "Page5", "IsDead", 1)]
+	[InlineData(Crash, "53_CarOldWoman|20 53_Hearse|3 53_EP_Granny|3", "click Answer0\nwait 15", "[BubbleText] Wie heißen Sie? Mein Name ist Ben Freeman.", "Page5", "IsDead", 1)]
 	[InlineData(Crash, "53_CarOldWoman|20 53_EP_Granny|3", "click Answer1\nwait 15", "[BubbleText] Langsamer fahren!", "Page5", "SittingInSomeonesCar", 0)]
 	[InlineData("ActivePage5\nprogress=1860\nIsDead=2\nBenIsNowInScene=53\nScene53 SCact\n", "53_SchoolBus|3", "click Answer0\nwait 20",
 		"Changing page from Page5 to Page2", "Page2", "IsDead", 0)]

@@ -152,6 +152,7 @@ public class Scene : MonoBehaviour
 	
 	void DeactivateScene(bool instant)
 	{
+		collider.enabled = true;
 		ShowScene(true);
 	}
 	

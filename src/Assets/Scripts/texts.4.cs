@@ -71,6 +71,7 @@ public partial class Texts : MonoBehaviour
             c.DeactivateScene("Scene64"); // deactivate graveyard scene in case player entered it
 
             c.SetValue("playedCutscene61a", 0); // reset cutscene played flag
+            c.SetValue("playedCutscene62a", 0); // reset cutscene played flag
             c.SetValue("KitchenUnderWater", 0);
             c.SetValue("usedRag", 0);
 			
