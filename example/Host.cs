@@ -99,7 +99,7 @@ public class Host
 	Vector3? ScreenPoint(string name)
 	{
 		GameObject go = GameObject.Find(name);
-		if (go != null)
+		if (go != null && !Animation.OutOfView(go.transform))
 		{
 			Transform t = go.transform;
 			while (t != null && t.GetComponent<Camera>() == null)
@@ -137,7 +137,7 @@ public class Host
 	void Widget<T>(string name, Action<T> set) where T : Component
 	{
 		GameObject go = GameObject.Find(name);
-		if (go == null || go.GetComponent<T>() == null)
+		if (go == null || go.GetComponent<T>() == null || Animation.OutOfView(go.transform))
 			Console.WriteLine(name + " is not on screen.");
 		else
 		{
@@ -148,7 +148,7 @@ public class Host
 
 	////
 
-	// path, tag, components, position, text
+	// path, tag, components, position, label text or sprite name
 	void Create(string[] f)
 	{
 		string path = f[0];
@@ -165,7 +165,9 @@ public class Host
 
 		foreach (string token in f[2].Split(' '))
 			AddComponent(go, token);
-		if (f.Length > 4)
+		if (f.Length > 4 && go.GetComponent<UISprite>() != null)
+			go.GetComponent<UISprite>().spriteName = f[4];
+		else if (f.Length > 4)
 			go.GetComponent<UILabel>().text = f[4];
 		go.transform.localPosition = f[3] == "-" ? Layout(go, parent) : Vector(f[3]);
 	}
@@ -186,8 +188,8 @@ public class Host
 				break;
 			case "anim":
 				Animation a = go.AddComponent<Animation>();
-				foreach (string clip in value.Split(','))
-					a.AddClip(clip.Split(':')[0], float.Parse(clip.Split(':')[1], CultureInfo.InvariantCulture));
+				foreach (string[] clip in value.Split(',').Select(c => c.Split(':')))
+					a.AddClip(clip[0], float.Parse(clip[1], CultureInfo.InvariantCulture), clip.Length > 2 && clip[2] == "view");
 				break;
 			case "inactive":
 				go.active = false;

@@ -174,8 +174,9 @@ public class MenuTests
 	public void MenuNewGameAndQuitAskFirstAndTheCoverQuits()
 	{
 		string output = Play.Load(house, Menu + "click ButtonMenuNew\nwait 1\nclick ButtonQuestionNo\nwait 1\nclick Note\nwait 1\n"
-			+ "click ButtonMenuQuit\nwait 1\nclick ButtonQuestionNo\nwait 1\nkey i\nwait 2\npress Hotspot_41_TV\nrelease Ring_LookAt\nwait 2\n");
+			+ "click ButtonMenuQuit\nwait 1\nclick ButtonQuestionNo\nwait 1\nclick ButtonQuestionYes\nwait 1\nkey i\nwait 2\npress Hotspot_41_TV\nrelease Ring_LookAt\nwait 2\n");
 
+		Assert.Contains("ButtonQuestionYes is not on screen.", output);
 		Assert.Contains("[QuestionLabel] Neues Spiel beginnen?", output);
 		Assert.Contains("[QuestionLabel] Spiel beenden?", output);
 		Assert.Contains("[BubbleText] Der Fernseher - mit Spielekonsole.", output);

@@ -1,5 +1,7 @@
 // Plain stand-in for NGUI 2: widgets, localization, and the delivery of clicks and value changes to the game's methods.
-// The renderer's part: a label that a player can see prints one line "[LabelName] text" whenever it shows a new text.
+// The renderer's part: a widget that a player can see prints one line whenever it shows or changes: a label
+// "[LabelName] text" ("text (greyed)" when faint), a sprite with a name "[ObjectName] spriteName" unless it is clear or
+// holds a label.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,6 +13,27 @@ public class UIWidget : MonoBehaviour
 	public int depth;
 
 	public float alpha { get { return color.a; } set { color.a = value; } }
+
+	string shown;
+	int shownFrame = -1;
+
+	// What a player sees of the widget now; nothing for a blank one.
+	protected virtual string Line() { return null; }
+
+	// Runs only while the widget is enabled on an active object; out of view it shows nothing.
+	protected void LateUpdate()
+	{
+		if (Animation.OutOfView(transform))
+			return;
+		string line = Line();
+		if (line != shown || shownFrame != Time.frameCount - 1)
+		{
+			if (!string.IsNullOrWhiteSpace(line))
+				Console.WriteLine("[" + name + "] " + line);
+			shown = line;
+		}
+		shownFrame = Time.frameCount;
+	}
 }
 
 public class UIAtlas : MonoBehaviour { }
@@ -19,6 +42,19 @@ public class UISprite : UIWidget
 {
 	public UIAtlas atlas;
 	public string spriteName;
+
+	// A sprite that holds a label (a bubble) shows through its label's line.
+	protected override string Line()
+	{
+		if (string.IsNullOrEmpty(spriteName) || alpha <= 0)
+			return null;
+		foreach (Transform child in transform)
+		{
+			if (child.GetComponent<UILabel>() != null)
+				return null;
+		}
+		return spriteName;
+	}
 }
 
 public class UISlicedSprite : UISprite { }
@@ -26,20 +62,8 @@ public class UISlicedSprite : UISprite { }
 public class UILabel : UIWidget
 {
 	public string text = "";
-	string shown;
-	int shownFrame = -1;
 
-	// Runs only while the label is enabled on an active object, that is while a player can see it.
-	void LateUpdate()
-	{
-		if (text != shown || shownFrame != Time.frameCount - 1)
-		{
-			if (!string.IsNullOrWhiteSpace(text))
-				Console.WriteLine("[" + name + "] " + text);
-			shown = text;
-		}
-		shownFrame = Time.frameCount;
-	}
+	protected override string Line() { return alpha < 0.5f && !string.IsNullOrWhiteSpace(text) ? text + " (greyed)" : text; }
 }
 
 public class UILocalize : MonoBehaviour

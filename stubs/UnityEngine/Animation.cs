@@ -12,6 +12,7 @@ namespace UnityEngine
 		public float length { get; internal set; }
 		internal bool playing;
 		internal WrapMode wrapMode;
+		internal bool bringsIntoView;
 	}
 
 	public class Animation : Component
@@ -21,10 +22,26 @@ namespace UnityEngine
 
 		public WrapMode wrapMode = WrapMode.Once;
 
-		public void AddClip(string name, float length)
+		// Out of view until a clip that brings the object into view has played to its end, and again once it has
+		// played backwards to its start.
+		public bool outOfView;
+
+		public void AddClip(string name, float length, bool bringsIntoView = false)
 		{
-			clips[name] = new AnimationState { length = length };
+			clips[name] = new AnimationState { length = length, bringsIntoView = bringsIntoView };
 			firstClip = firstClip ?? name;
+			outOfView |= bringsIntoView;
+		}
+
+		// Whether the object is out of view, its own clip or a parent's having taken it out.
+		public static bool OutOfView(Transform t)
+		{
+			for (; t != null; t = t.parent)
+			{
+				if (t.animation != null && t.animation.outOfView)
+					return true;
+			}
+			return false;
 		}
 
 		public AnimationState this[string name] { get { return clips.TryGetValue(name, out AnimationState s) ? s : null; } }
@@ -83,6 +100,8 @@ namespace UnityEngine
 					s.time = s.length > 0 ? ((s.time % s.length) + s.length) % s.length : 0;
 				else if (s.speed >= 0 ? s.time >= s.length : s.time <= 0)
 				{
+					if (s.bringsIntoView)
+						outOfView = s.speed < 0;
 					s.playing = false;
 					s.time = 0;
 				}
