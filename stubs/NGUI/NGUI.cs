@@ -23,9 +23,9 @@ public class UIWidget : MonoBehaviour
 	// Runs only while the widget is enabled on an active object; out of view it shows nothing.
 	protected void LateUpdate()
 	{
-		if (Animation.OutOfView(transform))
-			return;
 		string line = Line();
+		if (!string.IsNullOrWhiteSpace(line) && Animation.OutOfView(transform))
+			return;
 		if (line != shown || shownFrame != Time.frameCount - 1)
 		{
 			if (!string.IsNullOrWhiteSpace(line))
