@@ -1,4 +1,5 @@
 // J22 (Page4, the house) and J23 (Page6, the funeral), played through the host from saves near each step.
+using UnityEngine;
 using Xunit;
 
 public class HouseAndFuneralTests
@@ -121,6 +122,7 @@ public class HouseAndFuneralTests
 		Assert.Contains(line, output);
 		Assert.Equal(progressAfter, Play.Value("progress"));
 		Assert.Equal(sarahAtHome, Play.Value("SarahAtHome"));
+		Assert.Equal(Play.Value("HouseTVOn") == 1, GameObject.Find("Obj_41_TV_MurderGone") != null);
 		Assert.False(Play.Game.inCutscene);
 	}
 

@@ -140,6 +140,18 @@ public class StoryEndTests
 		Assert.Equal(0, Play.Value("IsDead"));
 	}
 
+	// With the red kite found once, the kites show the second panel: its rope closes the panel, as the red kite does.
+	[Fact]
+	public void TheRopeOfTheSecondKitePanelClosesIt()
+	{
+		string output = Play.Load(Play.Save("Scene21", "progress=1800 DriveScene=21 BenIsNowInScene=21 MGFoundRedKite=1"),
+			"wait 6\n" + Play.Act("Hotspot_21_Kites", "LookAt", 10) + Play.Act("Hotspot_21_EP_Rope1", "LookAt", 60) + "key space\nwait 1\n");
+
+		Play.InOrder(output, "[BubbleText] Zu viele Schnüre...", "[BubbleText] Ich muss ihnen nach!", "--PROGRESS: 1850 --", "[Hotspot_21_Cars] Inventory");
+		Assert.DoesNotContain("[Hotspot_21_EP_Rope1]", output);
+		Assert.Null(GameObject.Find("EP_MG2"));
+	}
+
 	// Page2Dialog PoliceHill: hinting at the accident or saying nothing ends the talk; asking about the teens (once
 	// Ben saw them) gets an answer and the talk goes on.
 	[Theory]

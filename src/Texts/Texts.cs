@@ -307,6 +307,8 @@ public partial class Texts : MonoBehaviour
                                                                                                                 c.SetValue("WhyIsSarahSad", 3);
                                                                                                                 yield return new WaitForSeconds(1.0f);
 
+                                                                                                                SetBen_Scene41(GameObject.Find("Scene41"), 0);
+
                                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Couch");
 
                                                                                                                 yield return StartCoroutine(c.FadeToBlack(false, 3.0f));

@@ -237,7 +237,7 @@ public partial class Texts : MonoBehaviour {
                     } else {
                         yield return StartCoroutine(c.Says("#texts0_26740 Ich hab heut frei.", "Ben", "3rd+ times, used to the situation"));
                     }
-                    c.SetDynamicObject(scene, "Obj_41_TV", false, false);
+                    c.SetDynamicObject(scene, "Obj_41_TV_MurderGone", false, false);
                     c.SetValue("HouseTVOn", 0);
                     c.SetValue("progTV", 0);
                     c.SetDynamicObject(scene, "Char_Sarah_41_Towel", false, false);

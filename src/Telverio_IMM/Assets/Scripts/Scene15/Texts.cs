@@ -453,6 +453,9 @@ public partial class Texts : MonoBehaviour {
 		
 		// THE KITES ROPE
 		else if(hit.transform.name == "Hotspot_21_EP_Rope1"){
+			yield return StartCoroutine(c.ExtraPanel("EP_MG2", false));
+			c.SetHotspotState(hit.transform.parent.gameObject, "EP_Rope1", false);
+			c.SetHotspotState(hit.transform.parent.gameObject, "EP_QuitMG2", false);
 			c.SetHotspotState(hit.transform.parent.gameObject, "Kites", false);
 			c.SetHotspotState(hit.transform.parent.gameObject, "Cars", true);
 			c.SetHotspotState(hit.transform.parent.gameObject, "Police", false);
