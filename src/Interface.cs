@@ -167,7 +167,7 @@ public class Interface : MonoBehaviour
 			familyPortrait.SetActiveRecursively(true);
 			
 			familyPortrait.transform.parent.localPosition = new Vector3(0, 0, 0);
-			familyPortrait.transform.parent.localRotation = new Quaternion(0, 0, 0, 0);
+			familyPortrait.transform.parent.localRotation = new Quaternion(0, 0, 0, 1);
 		
 			ChangeFamilyPortraitDeath();
 		
@@ -466,7 +466,7 @@ public class Interface : MonoBehaviour
 			{
 				foreach(GameObject hotspot in specialHotspots)
 				{
-					Destroy(hotspot.GetComponent<UISlicedSprite>());
+					DestroyImmediate(hotspot.GetComponent<UISlicedSprite>());
 				}
 				specialHotspots[0].AddComponent<UISlicedSprite>();
 				specialHotspots[0].GetComponent<UISlicedSprite>().atlas = specialHotspots[0].transform.parent.GetComponent<Scene>().sceneContent[0].gameObject.GetComponent<UISprite>().atlas;
@@ -492,7 +492,7 @@ public class Interface : MonoBehaviour
 	{
 		foreach(GameObject hotspot in specialHotspots)
 		{
-			Destroy(hotspot.GetComponent<UISlicedSprite>());
+			DestroyImmediate(hotspot.GetComponent<UISlicedSprite>());
 		}
 		
 		Debug.Log(c.GetValue("ItIsSpecialHotspotTime"));

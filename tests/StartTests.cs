@@ -27,6 +27,11 @@ public class StartTests
 
 		Play.Run("wait 6\nrelease Hotspot_0_Options\n", data);
 		Assert.True(Play.Game.mouseCursor.cursorType[1].enabled, "the hotspot cursor over a cover button");
+
+		// The settings as written on Windows, with a carriage return before each newline.
+		File.WriteAllText(Path.Combine(data, "config.txt"), File.ReadAllText(Path.Combine(data, "config.txt")).Replace("\n", "\r\n"));
+		Play.Run("wait 1\n", data);
+		Assert.Equal("German", Play.Game.usedLanguage);
 	}
 
 	[Fact]

@@ -45,11 +45,12 @@ public class ItemScript : MonoBehaviour
     		thisObject.active=true;
     		if(thisObject.name==itemName)
     		{
+    			thisObject.active=false;
     			return thisObject.GetComponent<Item>().itemObject;
     		}
     		thisObject.active=false;
     	}
-    	return itemArray[0];
+    	return null;
     }
     
     public bool HasItem(string itemName)
@@ -59,12 +60,13 @@ public class ItemScript : MonoBehaviour
     		itemArray[i].active=true;
     		if(itemArray[i].name==itemName)
     		{
+    			itemArray[i].active=false;
     			return itemArray[i].GetComponent<Item>().hasItem;
     		}
     		itemArray[i].active=false;
 
     	}
-    	 return itemArray[0];
+    	 return false;
     }
 
     

@@ -59,7 +59,7 @@ public class LoadSave : MonoBehaviour
 		StreamReader dataLine = new StreamReader(Application.dataPath+"/config.txt");
 		string dataSaveContent = dataLine.ReadToEnd();
 		dataLine.Close();
-					string[] dataRows = dataSaveContent.Split("\n"[0]);
+					string[] dataRows = dataSaveContent.Split("\r\n".ToCharArray());
 						foreach(string dataSnippet in dataRows)
 						{
 						if(dataSnippet.Contains("Language="))

@@ -51,6 +51,9 @@ namespace UnityEngine
 				c.gameObject.components.Remove(c);
 			o.destroyed = true;
 		}
+
+		// Destroy here already acts at once.
+		public static void DestroyImmediate(Object o) { Destroy(o); }
 	}
 
 	public sealed class GameObject : Object

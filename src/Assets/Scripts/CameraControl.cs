@@ -27,7 +27,9 @@ public class CameraControl : MonoBehaviour
 		}
 		else
 		{
-			yield return StartCoroutine(Move(from, new Vector3(from.x, PageCenter().y, mapDistance), moveTime));
+			Vector3 page = PageCenter();
+			
+			yield return StartCoroutine(Move(from, new Vector3(page.x, page.y, mapDistance), moveTime));
 		}
 	}
 	

@@ -238,7 +238,7 @@ public class Main : MonoBehaviour {
 				{
 					mouseCursor.ChangeCursor("Hotspot");
 				}
-				else if(hit.transform.tag == "MovableClip")
+				else if(cursorHit.transform.tag == "MovableClip")
 				{
 					mouseCursor.ChangeCursor("Hotspot");
 				}
@@ -1562,7 +1562,7 @@ public class Main : MonoBehaviour {
 			
 			if (inTimeTravel)
 			{
-				Camera.main.transform.rotation = new Quaternion(0f, 0, 0, 0);
+				Camera.main.transform.rotation = new Quaternion(0f, 0, 0, 1);
 				while (i>0.0f)
 				{
 					alpha = new Color(0f,0f,0f,i);
@@ -2152,6 +2152,6 @@ public class Main : MonoBehaviour {
 	{
 		GameObject speed = GameObject.Find(GetCurrentPage()).GetComponent<Page>().speedIndicator;
 		speed.animation.Stop();
-		speed.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+		speed.transform.localRotation = new Quaternion(0f, 0f, 0f, 1f);
 	}
 }
