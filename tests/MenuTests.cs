@@ -96,6 +96,12 @@ public class MenuTests
 		Assert.Equal("Scene12", Play.Game.panel.currentScene.name);
 		Assert.False(GameObject.Find("Scene11").GetComponent<Scene>().activated);
 		Assert.True(Has("Screwdriver"));
+
+		// Saved on the map of the last page, where no scene is current: the book turns there and play goes on from the map.
+		output = Play.Load(Save("Page7", null, "Scene41", "progress=600\nIsDead=0\nSarahAtHome=1\n"),
+			"key left\nwait 3\nkey left\nwait 3\nkey left\nwait 3\nclick Scene41\nwait 8\n");
+
+		Play.InOrder(output, "Changing page from Page6 to Page7", "[GuiText] Spiel geladen.", "Changing page from Page5 to Page4", "-- Page4, Scene41");
 	}
 
 	[Fact]

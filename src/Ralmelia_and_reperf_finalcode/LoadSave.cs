@@ -179,6 +179,8 @@ public class LoadSave : MonoBehaviour
 		string dataSaveContent = dataLine.ReadToEnd();
 		dataLine.Close();
 		
+		// The save alone names the current scene; one saved on the map names none.
+		panel.currentScene=null;
 					string[] dataRows = dataSaveContent.Split("\n"[0]);
 						foreach(string dataSnippet in dataRows)
 						{
@@ -304,7 +306,7 @@ public class LoadSave : MonoBehaviour
 				{
 					c.SetValue("SittingInSomeonesCar",0);
 					yield return StartCoroutine(c.Transit(GameObject.Find("Scene53"),true));
-				}else{
+				}else if(panel.currentScene!=null){
 				yield return StartCoroutine(c.Transit(panel.currentScene,true));
 			}
 			c.mouseDisabled=false;

@@ -224,6 +224,12 @@ public class PanelControl : MonoBehaviour
 
 	public IEnumerator FadeOverlay(GameObject sceneOverlay)
 	{
+		// On the map no scene is current.
+
+		if (sceneOverlay == null) {
+			yield break;
+		}
+
 		sceneOverlay.collider.gameObject.SendMessage ("SceneActivation", false, SendMessageOptions.DontRequireReceiver);
 
 		sceneOverlay.transform.collider.enabled = true;
@@ -421,23 +427,20 @@ public class PanelControl : MonoBehaviour
 					ActivatePage (page [fromPageNumber + 2]);
 					ActivatePage (page [fromPageNumber + 3]);
 				
-					if (fromPageNumber == 1) {
+					yield return StartCoroutine (TurnPage (fold [fromPageNumber - oddPageCorrection], "Left"));
 					
-						yield return StartCoroutine (TurnPage (fold [fromPageNumber - oddPageCorrection], "Left"));
+					yield return new WaitForSeconds (pageTurnSingleTime);
 					
-						yield return new WaitForSeconds (pageTurnSingleTime);
+					ActivatePage (page [fromPageNumber + 4]);
 					
-						ActivatePage (page [fromPageNumber + 4]);
-					
-						if (toPageNumber != lastPage) {
-							ActivatePage (page [fromPageNumber + 5]);
-						}
-					
-						page [fromPageNumber].SetActiveRecursively (false);
-						page [fromPageNumber + 1].SetActiveRecursively (false);
-					
-						yield return StartCoroutine (TurnPage (fold [fromPageNumber - oddPageCorrection + 1], "Left"));
+					if (toPageNumber != lastPage) {
+						ActivatePage (page [fromPageNumber + 5]);
 					}
+					
+					page [fromPageNumber].SetActiveRecursively (false);
+					page [fromPageNumber + 1].SetActiveRecursively (false);
+					
+					yield return StartCoroutine (TurnPage (fold [fromPageNumber - oddPageCorrection + 1], "Left"));
 				
 					currentPage = "Page" + toPageNumber.ToString();
 				
@@ -525,7 +528,7 @@ public class PanelControl : MonoBehaviour
 			
 			}
 			
-			else if (fromPageNumber != 1) {
+			else if (toPageNumber != lastPage) {
 			
 				ActivatePage (page [fromPageNumber + 1]);
 				ActivatePage (page [fromPageNumber + 2]);
@@ -561,7 +564,12 @@ public class PanelControl : MonoBehaviour
 				page [fromPageNumber + 4].SetActiveRecursively (false);
 			
 			} else {
-				Debug.Log ("Function not implemented!");
+			
+				// The last page lies one turn behind page 6.
+			
+				yield return StartCoroutine (ChangePage (fromPage, page [lastPage - 1]));
+			
+				yield return StartCoroutine (ChangePage (page [lastPage - 1], toPage));
 			}
 		
 		}
@@ -753,7 +761,9 @@ public class PanelControl : MonoBehaviour
 					page [fromPageNumber - 1].SetActiveRecursively (false);
 				}
 			
-			} else if (fromPageNumber - 5 == toPageNumber) {
+			} else if (fromPageNumber - 5 == toPageNumber || fromPageNumber - 6 == toPageNumber && fromPageNumber % 2 == 1) {
+			
+				// From the last page, page 1 lies on the same spread as page 2.
 			
 				if (fromPageNumber % 2 != 1) {
 				
