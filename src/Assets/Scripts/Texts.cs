@@ -1,542 +1,830 @@
-using UnityEngine;
 using System.Collections;
+using UnityEngine;
 
 public partial class Texts : MonoBehaviour
 {
 	
+	#region Variables
+	public Main c;
+	public SoundControl sound;
+	public Dialog dialog;
+	
+	private GameObject hitObject;
+	[HideInInspector]
+	public bool talkedToPater = false;
+	#endregion
 	
 	
-	// 3-2
-	public IEnumerator Scene32Texts (GameObject hit, string action)
+	void Start()
 	{
-		if (hit.transform.name == "Hotspot_32_Crows") {
-			SetBen_Scene32 (hit.transform.parent.gameObject, 0);
+		
+	}
+	
+    public IEnumerator OnAction(GameObject hit, string action)
+	{
+		SetHitObject(hit);
+		
+		
+	
+		if (hit.name == "Hotspot")
+		{
+			Debug.LogError("Hotspot not named!");
+		}
+   #region Hotspots Items Page 6: Agent Oswald
+		
+		else if (hit.transform.parent.parent.name == "Page6")
+		{
+			yield return StartCoroutine(Page6Texts(hit, action));
+		}
+		
+	
+	#endregion
+	 #region Hotspots Items Page 5: Clemens
+		
+		else if (hit.transform.parent.parent.name == "Page5")
+		{
+			yield return StartCoroutine(Page5Texts(hit, action));
+		}	
+		
+		// Special problem of Granny - she became a micro-scene for Page 5 and at the same time an extra panel for page 9. 
+		// Hit objects also reside in her extra panel situation. Needs a special test to intercept.
+		else if (hit.name == "Hotspot_53_EP_Granny") 
+		{
+			yield return StartCoroutine(Scene53Texts(hit, action));
+		}
+		
+		// Same for the truck driver - he is reachable from here both in Page 5 as well as in his extra panel on Page 9.
+		else if (hit.name == "Hotspot_53_EP_Trucker") 
+		{
+			yield return StartCoroutine(Scene53Texts(hit, action));
+		}
+		
+	#endregion
+		
+		#region Hotspots Items Page 4: Officer, Nurse, and sucka security
+		else if (hit.transform.parent.parent.name == "Page4")
+		{
+			yield return StartCoroutine(Page4Texts(hit, action));
+		}
+		
+		#endregion
+		
+		#region Page 3 : Dr. Pater
+		else if (hit.transform.parent.parent.name == "Page3")
+		{
+			yield return StartCoroutine(Page3Texts(hit, action));
+			
+		}
+		#endregion
+		
+		#region Hotspots Items Page 2: Chamber 31 + Pater's home visit + Cellar
+		
+		// Keep this one too
+		else if (hit.transform.parent.name == "Page2") // Needed for cutscene hotspots that need to be disabled when the room-rendering pics are overlaid
+		{
+			yield return StartCoroutine(Page2Texts(hit, action));
+		}	
+		
+		else if (hit.transform.parent.parent.name == "Page2")
+		{
+			yield return StartCoroutine(Page2Texts(hit, action));
+		}	
+		
+		#endregion
+		
+		#region Page 1: Ben's Cell + first morning
+		
+		// Keep this one! It's needed for this Hotspot to be interceptable when the page-pic is overlaid for chamber room_rendering
+		else if (hit.transform.parent.parent.name == "Page1") // Needed cutscene hotspots that need to be disabled when the room-rendering pics are overlaid
+		{
+			yield return StartCoroutine(Page1Texts(hit, action));
+		}
+		
+		// this one is a "special" case (overlapping bidirectional levels), and needs to be caught independently
+		
+		else if (hit.name == "Hotspot_12_Hook") 
+		{
+			yield return StartCoroutine(Scene12Texts(hit, action));
+		}
+		else
+		{
+			Debug.LogError("Hotspot page not found!");		
+		}
+		#endregion
+		
+		// at the end!
+		c.ClearBubblePos();
+		    
+	}
+	
+
+#region Page1 Scenes
+	
+	public IEnumerator Page1Texts(GameObject hit, string action)
+	{
+		#region Hotspots Items
+
+		// ------ button texts and effects ------
+		
+		// Ben's Cell
+		
+		if (hit.transform.parent.name == "Scene11")
+		{
+			yield return StartCoroutine(Scene11Texts(hit, action));
+		}
+		
+		// Kitchen
+		
+		else if (hit.transform.parent.name == "Scene12")
+		{
+			yield return StartCoroutine(Scene12Texts(hit, action));
+		}
+		  
+		// Bedroom
+		
+		else if (hit.transform.parent.name == "Scene13")
+		{
+			yield return StartCoroutine(Scene13Texts(hit, action));
+		}
+		
+		// Livingroom/Front Door
+		
+		else if (hit.transform.parent.name == "Scene14")
+		{
+			yield return StartCoroutine(Scene14Texts(hit, action));
+		}
+		
+		// Garden
+		else if (hit.transform.parent.name == "Scene15")
+		{
+			yield return StartCoroutine(Scene15Texts(hit, action));
+		}
+		
+		#endregion
+	}	
+#region Scene 11 - Ben's Cell
+	private void SetBen_Scene11(GameObject scene, int newCharPos) {
+		if (newCharPos != c.GetValue("OldCharPos")) {
+			switch (c.GetValue("OldCharPos")) {
+			case 1:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorDown", false, false);
+				break;
+			case 2:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorUp", false, false);
+				break;
+			case 3:
+				c.SetDynamicObject(scene, "Char_Ben_11_Kim", false, false);
+				break;
+			case 4:
+				c.SetDynamicObject(scene, "Char_Ben_11_Shelf", false, false);
+				break;
+			default:
+				c.SetDynamicObject(scene, "Char_Ben_11_Idle", false, false);
+				break;
+			}
+			Debug.Log ("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
+			switch (newCharPos) {
+			case 1:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorDown", true, false);
+				break;
+			case 2:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorUp", true, false);
+				break;
+			case 3:
+				c.SetDynamicObject(scene, "Char_Ben_11_Kim", true, false);
+				break;
+			case 4:
+				c.SetDynamicObject(scene, "Char_Ben_11_Shelf", true, false);
+				break;
+			default:
+				c.SetDynamicObject(scene, "Char_Ben_11_Idle", true, false);
+				break;
+			}
+			c.SetValue("OldCharPos", newCharPos);
+		}
+		else {
+			switch (newCharPos) {
+			case 1:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorDown", true, true);
+				break;
+			case 2:
+				c.SetDynamicObject(scene, "Char_Ben_11_DoorUp", true, true);
+				break;
+			case 3:
+				c.SetDynamicObject(scene, "Char_Ben_11_Kim", true, true);
+				break;
+			case 4:
+				c.SetDynamicObject(scene, "Char_Ben_11_Shelf", true, true);
+				break;
+			default:
+				c.SetDynamicObject(scene, "Char_Ben_11_Idle", true, true);
+				break;
+			}
+		}
+	}
+	
+	public IEnumerator Scene11Texts(GameObject hit, string action)
+	{
+		// ---------------------------
+		//  DOOR
+		// -------------------------------
+		if (hit.transform.name == "Hotspot_11_DoorLight")
+		{
 			if (action == "look")
-				yield return StartCoroutine (c.Says ("#texts0_10965 Die Schule ist großer Fan der Crows. Sie spielen heute Abend.", "Ben", ""));
-		} else if (hit.transform.name == "Hotspot_32_Window") {
-			SetBen_Scene32 (hit.transform.parent.gameObject, 4);
-			if (action == "look") {
-				if (c.GetValue ("GraffitiDemolition") != 1 && !c.HasItem ("Colors"))
-					yield return StartCoroutine (c.Says ("#texts0_11000 Direkt vor dem Fenster stehen ein paar Farbeimer auf dem Dach.", "Ben", ""));
+			{
+				if (c.GetValue("LookedAtCellarDoor") <= 1)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					yield return StartCoroutine(c.Says("#texts0_00840 Da scheint Licht durch.", "Ben", ""));
+					c.SetValue("LookedAtCellarDoor",2);
+				}
+				
 				else
-					yield return StartCoroutine (c.Says ("#texts0_11060 Ich habe keinen Grund mehr aus dem Fenster zu klettern.", "Ben", ""));
-			} 
-			else {
-				if (c.GetValue ("GraffitiDemolition") != 1 && !c.HasItem ("Colors")) {
-					yield return StartCoroutine (c.Says ("#texts0_11030 Ich sollte von hier problemlos auf das Gerüst draußen klettern können.", "Ben", ""));
-					c.SetValue ("BenComingThroughTheWindow", 1);
-					yield return StartCoroutine (c.Transit (GameObject.Find ("Scene31"), true));
-				} else
-					yield return StartCoroutine (c.Says ("#texts0_11060 Ich habe keinen Grund mehr aus dem Fenster zu klettern.", "Ben", ""));
-			}
-		} else if (hit.transform.name == "Hotspot_32_Paintings") {
-			SetBen_Scene32 (hit.transform.parent.gameObject, 0);
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_11105 Bäume, Autos, Häuser - und hier eins mit gestreiften Klecksen, das muss von Danny sein.", "Ben", ""));
-				// Danny code 1
-				if (c.GetValue ("whereIsDanny") < 5) {
-					if (c.GetValue ("whereIsDanny") == 1) {
-						yield return StartCoroutine (c.Says ("#texts0_15940 Und hier steht auch, was ich wissen muss: 'Daniel, 2b'.", "Ben", ""));
-						c.SetValue ("whereIsDanny", 2);
-					} else if (c.GetValue ("whereIsDanny") == 2)
-						yield return StartCoroutine (c.Says ("#texts0_15940 Und hier steht auch, was ich wissen muss: 'Daniel, 2b'.", "Ben", ""));
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					yield return StartCoroutine(c.Says("#texts0_00865 Hier riecht es nach verbranntem Fleisch.", "Ben", ""));
+					
+					if (c.GetValue("FirstTimeOpenedDoorLight") != 1)
+					{
+						yield return StartCoroutine(c.Says("#texts0_00870 Gottverdammt, in was für ein Irrenhaus bin ich hier reingeraten?", "Ben", ""));
+					
+					}
+					
 				}
 			}
-		} else if (hit.transform.name == "Hotspot_32_Schedule") {
-			if (action == "look") {
-				SetBen_Scene32 (hit.transform.parent.gameObject, 2);
-				yield return StartCoroutine (c.Says ("#texts0_11145 Durch den Umbau stehen hier einige Raumänderungen am schwarzen Brett.", "Ben", ""));
-			} 
-			else if (action == "use") {
-                c.SetValue("BenAtThePlan", 1);
-				SetBen_Scene32 (hit.transform.parent.gameObject, 2);
-				yield return new WaitForSeconds (0.5f);
-				yield return StartCoroutine (c.Transit (GameObject.Find ("Scene33"), true));
-			}
-		} else if (hit.transform.name == "Hotspot_32_Phone") {
-			if (action == "look") {
-				SetBen_Scene32 (hit.transform.parent.gameObject, 0);
-				yield return StartCoroutine (c.Says ("#texts0_11220 Ob das Telefon noch geht?", "Ben", ""));
-			} else if (action == "use") {
-				sound.PlaySFX (42);
-				SetBen_Scene32 (hit.transform.parent.gameObject, 1);
-				yield return StartCoroutine (c.Says ("#texts0_11250 Ich werde versuchen, Sarah zu erreichen.", "Ben", ""));
-				sound.PlaySFX (43);
-				yield return StartCoroutine (c.Says ("#texts0_11260 ...", "Ben", ""));
-				sound.PlaySFX (43);
-				yield return StartCoroutine (c.Says ("#texts0_11265 Komm schon, geh ran...", "Ben", ""));
-				sound.PlaySFX (43);
-				yield return StartCoroutine (c.Says ("#texts0_11270 Verdammt.", "Ben", ""));
-			}
-		} else if (hit.transform.name == "Hotspot_32_Exit") {
-			SetBen_Scene32 (hit.transform.parent.gameObject, 0);
-			if (action == "look")
-				yield return StartCoroutine (c.Says ("#texts0_11310 Die Treppe führt nach draußen.", "Ben", ""));
+			
 			else if (action == "use")
-				yield return StartCoroutine (c.Transit (GameObject.Find ("Scene31"), true));
-		} else if (hit.transform.name == "Hotspot_32_Door2") {
-			SetBen_Scene32 (hit.transform.parent.gameObject, 3);
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_11370 Ich sehe Danny nicht.", "Ben", ""));
-			}
-		}
-	}
-	
-	
-	// Scene 33:
-	public IEnumerator Scene33Texts (GameObject hit, string action)
-	{
-		c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Ben_33_Invisible", true);
-		if (hit.transform.name == "Hotspot_33_Classes") {
-			if (action == "look") {
-				
-				if (c.GetValue ("whereIsDanny") < 4) {
-					if (c.GetValue ("whereIsDanny") < 2) {
-						yield return StartCoroutine (c.Says ("#texts0_11450 In welche Klasse geht Danny doch gleich?", "Ben", ""));
-						yield return StartCoroutine (c.Says ("#texts0_11455 Verdammt, ich hab's vergessen...", "Ben", ""));
-						yield return StartCoroutine (c.Says ("#texts0_11460 Scheiße!", "Ben", ""));
-						c.SetValue ("whereIsDanny", 1);
-					} else {
-						yield return StartCoroutine (c.Says ("#texts0_11485 Danny ist in der Klasse 2b...", "Ben", ""));
+			{
+				if (c.GetValue("usedIronbar") < 1)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					sound.PlaySFX(0); //PLAY LOCKED RATTLING
+					
+					yield return StartCoroutine(c.Says("#texts0_00910 Verschlossen...", "Ben", ""));
+					if (c.GetValue("FirstTimeOpenedDoorLight") != 1)
+					{
+						yield return StartCoroutine(c.Says("#texts0_00915 Ich höre jemanden Wimmern.", "Ben", ""));
+						yield return StartCoroutine(c.Shouts("#texts0_00920 Hallo?", "Ben", ""));
+						yield return StartCoroutine(c.Says("#texts0_00925 Keine Antwort...", "Ben", ""));
 					}
-				} else {
-					yield return StartCoroutine (c.Says ("#texts0_11510 Die Klasse 2b hat heute in der Turnhalle Unterricht.", "Ben", ""));
 				}
-			}
-		} else if (hit.transform.name == "Hotspot_33_Hint1") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_11550 Der Südflügel ist heute wohl geschlossen.", "Ben", ""));
-			}
-		} else if (hit.transform.name == "Hotspot_33_Schedule") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_11585 Es gibt vier Gebäudeteile.", "Ben", ""));
-				yield return StartCoroutine (c.Says ("#texts0_11590 Ich stecke einfach die Büroklammer an den Raum, in dem Danny sein muss.", "Ben", ""));
-			}
-		}
-	}
-	
-	void SetBen_Scene34 (GameObject scene, int newCharPos)
-	{
-		if (newCharPos != c.GetValue ("OldCharPos")) {
-			// Setze alte Position auf false und neue auf true
-			switch (c.GetValue ("OldCharPos")) {
-			case 1:
-				c.SetDynamicObject (scene, "Char_Ben_34_LockerRoom", false);
-				break;
-			case 2:
-				c.SetDynamicObject (scene, "Char_Ben_34_Worker", false);
-                 
-				break;
-			case 3:
-				c.SetDynamicObject (scene, "Char_Ben_34_Hall", false);
-				break;
-			case 4:
-				c.SetDynamicObject (scene, "Char_Ben_34_Right", false);
-				break;
-			case 5:
-				c.SetDynamicObject (scene, "Char_Ben_34_Left", false);
-				break;
-			case 6:
-				c.SetDynamicObject (scene, "Char_Ben_34_Danny", false);
-				break;
-			case 7:
-				c.SetDynamicObject (scene, "Char_Ben_34_HallToRight", false);
-				break;
-			case 8:
-				c.SetDynamicObject (scene, "Char_Ben_34_HallToLeft", false);
-				break;
-			default:
-				c.SetDynamicObject (scene, "Char_Ben_34_Idle", false);
-				break;
+				else
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					yield return new WaitForSeconds(0.5f);
+					yield return StartCoroutine(c.Transit(GameObject.Find("Scene12"), true));
+				}
 			}
 			
-			Debug.Log ("Ben moves from Position " + c.GetValue ("OldCharPos") + " to Position " + newCharPos);
-			// new position
-			switch (newCharPos) {
-			case 1:
-				c.SetDynamicObject (scene, "Char_Ben_34_LockerRoom", true);
-				break;
-			case 2:
-				c.SetDynamicObject (scene, "Char_Ben_34_Worker", true);
-				break;
-			case 3:
-				c.SetDynamicObject (scene, "Char_Ben_34_Hall", true);
-				break;
-			case 4:
-				c.SetDynamicObject (scene, "Char_Ben_34_Right", true);
-				break;
-			case 5:
-				c.SetDynamicObject (scene, "Char_Ben_34_Left", true);
-				break;
-			case 6:
-				c.SetDynamicObject (scene, "Char_Ben_34_Danny", true);
-				break;
-			case 7:
-				c.SetDynamicObject (scene, "Char_Ben_34_HallToRight", true);
-				break;
-			case 8:
-				c.SetDynamicObject (scene, "Char_Ben_34_HallToLeft", true);
-				break;
-			default:
-				c.SetDynamicObject (scene, "Char_Ben_34_Idle", true);
-				break;
-			}
-			c.SetValue ("OldCharPos", newCharPos);
-		}
-	}
-	
-	// gym 3-4
-	public IEnumerator Scene34Texts (GameObject hit, string action)
-	{
-		if (hit.transform.name == "Hotspot_34_Worker") {
-			if (action == "look") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 0);
-				yield return StartCoroutine (c.Says ("#texts0_11940 Der Bauarbeiter verputzt die Wand.", "Ben", ""));
-			} else if (action == "use") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 2);
-				yield return StartCoroutine (c.Says ("#texts0_11970 Hey Sie!", "Ben", ""));
-				c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Working", false);
-				c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Idle", true);
-				yield return StartCoroutine (c.SaysLeft ("#texts0_11985 Häh?", "Worker", ""));
-				StartCoroutine (StartDialog ("SchoolGymWorker"));
-			}
-		}
-		
-		if (hit.transform.name == "Hotspot_34_Hall1") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12025 Das dürfte die Turnhalle sein.", "Ben", ""));
-			} else if (action == "use") {
-				if (c.GetValue ("MGGymProgress") < 1) {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 2);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Working", false);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Idle", true);
-					yield return StartCoroutine (c.SaysLeft ("#texts0_12070 Stop! Das ist 'ne Baustelle!", "Worker", ""));
-					yield return StartCoroutine (c.SaysLeft ("#texts0_12075 Hier darf niemand durch.", "Worker", ""));
-					SetBen_Scene34 (hit.transform.parent.gameObject, 0);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Working", true);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Worker_34_Idle", false);
-				} else {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 3);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_DoorOpen", true);
-					sound.PlaySFX (41);
-					yield return new WaitForSeconds (0.3f);
-					c.SetHotspotState (hit.transform.parent.gameObject, "Hall1", false);
-					c.SetHotspotState (hit.transform.parent.gameObject, "LockerRooms", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomLeft", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRight", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "Boy", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "Coach", true);
-					yield return StartCoroutine (c.Says ("#texts0_12165 Hm, Danny ist nicht hier.", "Ben", ""));
-					yield return StartCoroutine (c.Says ("#texts0_12170 Er muss in einem der Nebenräume sein.", "Ben", ""));
-					
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_Roof_LeftTop", false);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_Roof_Right", false);
-					
-					
-					c.SetValue ("MGGymProgress", 2);
-					c.SetValue ("MatWagonLeft", 0);
+			else if (action == "item")
+			{
+				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+				if (c.GetValue("FirstTimeOpenedDoorLight") != 1)
+				{
+					yield return StartCoroutine(c.Says("#texts0_00970 Sollte nicht allzu schwer sein diese marode Tür aufzubrechen.", "Ben", ""));
+					c.SetValue("FirstTimeOpenedDoorLight",1);
 				}
+				
+				sound.PlaySFX(1); //PLAY BREAKING
+				
+				
+				yield return StartCoroutine(c.UseItem(hit, "Branding"));
+				
+				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_DoorOpen", true, false);
+				c.SetValue("usedIronbar",1);
+				c.SetValue("LookedAtCellarDoor",2);
+				
+				// Fire goes out!
+				c.SetValue("isWoodBurning",0);
+				c.ChangeHotspotItem(hit, -1);
 			}
-		} else if (hit.transform.name == "Hotspot_34_LockerRooms") {
-			SetBen_Scene34 (hit.transform.parent.gameObject, 1);
+		}	
+	
+		// ---------------------------
+		//  DOOR UP
+		// ---------------------------		
+		else if (hit.transform.name == "Hotspot_11_DoorUp")
+		{
 			if (action == "look")
-				yield return StartCoroutine (c.Says ("#texts0_12245 Hier sind mehrere Umkleideräume für die Schüler.", "Ben", ""));
-			else if (action == "use") {
-				if (c.GetValue ("BoyWantsFood") < 1) {
-					yield return StartCoroutine (c.Says ("#texts0_12275 Jacken, Taschen, Brotdosen, Schuhe - nichts, das mir dabei hilft, Danny zu finden.", "Ben", ""));
-					if (c.GetValue ("GotFoodForBoy") != 1) {
-						yield return StartCoroutine (c.Says ("#texts0_12350 Hier in der Jackentasche ist ein Schokoriegel.", "Ben", ""));
-						yield return StartCoroutine (c.AddItem (hit, "Lunch", false));
-						c.SetValue ("GotFoodForBoy", 1);
-					}
-				} else {
-					// looked @ boy in 3-4 + food not yet found:
-					if (c.GetValue ("GotFoodForBoy") != 1) {
-						if (c.GetValue ("FoundFood") < 1) {
-							yield return StartCoroutine (c.Says ("#texts0_12315 Hier wird sich doch was zu essen finden lassen...", "Ben", ""));
-							yield return StartCoroutine (c.Says ("#texts0_12320 Ah, hier. Eine Lunchbox mit einem Sandwich.", "Ben", ""));
-							yield return StartCoroutine (c.Says ("#texts0_12325 Sorry, kleiner Besitzer.", "Ben", ""));
-							c.SetValue ("FoundFood", 1);
-						} else if (c.GetValue ("FoundFood") == 1) {
-							yield return StartCoroutine (c.Says ("#texts0_12350 Hier in der Jackentasche ist ein Schokoriegel.", "Ben", ""));
-							c.SetValue ("FoundFood", 2);
-						} else if (c.GetValue ("FoundFood") == 2) { 
-							yield return StartCoroutine (c.Says ("#texts0_12375 Noch ein Sandwich.", "Ben", ""));
-							c.SetValue ("FoundFood", 3);
-						} else if (c.GetValue ("FoundFood") == 3) {
-							yield return StartCoroutine (c.Says ("#texts0_12400 Ein Müsliriegel. Wenigstens halbwegs gesund.", "Ben", ""));
-							c.SetValue ("FoundFood", 2);
-						}
-						
-						c.SetValue ("GotFoodForBoy", 1);
-						yield return StartCoroutine (c.AddItem (hit, "Lunch", false));
-					} else {
-						yield return StartCoroutine (c.Says ("#texts0_12435 Ich hab schon was für den kleinen Vielfraß.", "Ben", ""));
-					}
-				}
-				
-			}
-		} else if (hit.transform.name == "Hotspot_34_RoomRight") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12480 Da müssten weitere Räume sein.", "Ben", ""));
-			} else if (action == "use") {
-				
-				if (c.GetValue ("MatWagonLeft") == 1) {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 7);
-					yield return StartCoroutine (StartCutscene ("CoachKley"));
-				} else {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 7);
-					
-					yield return new WaitForSeconds (0.5f);
-					SetBen_Scene34 (hit.transform.parent.gameObject, 4);
-					
-					
-					c.SetValue ("MGGymProgress", 3);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomLeft", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRight", false);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRightLook", true);
-					
-					yield return StartCoroutine (c.Says ("#texts0_12555 Hier ist niemand.", "Ben", ""));
-				}
-				
-			}
-		} else if (hit.transform.name == "Hotspot_34_RoomRightLook") {
-			if (action == "look") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 4);
-				yield return StartCoroutine (c.Says ("#texts0_12555 Hier ist niemand.", "Ben", ""));
-			}
-		} else if (hit.transform.name == "Hotspot_34_RoomLeft") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12595 Da müssten weitere Räume sein.", "Ben", ""));
-			} else if (action == "use") {
-				
-				if (c.GetValue ("MatWagonLeft") != 1) {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 8);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRightLook", false);
-					yield return StartCoroutine (StartCutscene ("CoachKley"));
-				} else {
-					SetBen_Scene34 (hit.transform.parent.gameObject, 8);
-					yield return new WaitForSeconds (0.5f);
-					SetBen_Scene34 (hit.transform.parent.gameObject, 5);
-					c.SetValue ("MGGymProgress", 4);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomLeft", false);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRight", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "Hall2", true);
-					c.SetHotspotState (hit.transform.parent.gameObject, "RoomRightLook", false);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_Roof_Field", false);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_Roof_LeftBottom", false);
-					c.SetDynamicObject (hit.transform.parent.gameObject, "Obj_34_KidsSitting", true);
-					yield return StartCoroutine (c.Says ("#texts0_12690 Gut, der Coach hat mich nicht gesehen.", "Ben", ""));
-				}
-			}
-		} else if (hit.transform.name == "Hotspot_34_Hall2") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12730 Eine weitere kleine Turnhalle. Ob Danny dort Unterricht hat?", "Ben", ""));
-			} else if (action == "use") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 6);
-				c.SetHotspotState (hit.transform.parent.gameObject, "Hall2", false);
-				c.SetHotspotState (hit.transform.parent.gameObject, "Danny", true);
-				c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Danny_34_Idle", true);
-			}
-		} else if (hit.transform.name == "Hotspot_34_Coach") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12805 Das muss Coach Kley sein.", "Ben", ""));
-			} else if (action == "use") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 3);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomLeft", true);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomRight", true);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomRightLook", false);
-				yield return StartCoroutine (c.Says ("#texts0_12840 Mr. Kley?", "Ben", ""));
-				c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Coach_34_Idle", true, true);
-				yield return StartCoroutine (c.SaysLeft ("#texts0_12850 Sie haben hier nichts zu suchen! Raus!", "Coach", ""));
-				c.SetValue ("OneTimeCoachClay", 1);
-				StartCoroutine (StartDialog ("SchoolGymCoach"));
-				
-			}
-		} else if (hit.transform.name == "Hotspot_34_Boy") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12890 Der Junge nimmt nicht am Sportunterricht teil.", "Ben", ""));
-			} else if (action == "use") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 3);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomLeft", true);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomRight", true);
-				c.SetHotspotState (hit.transform.parent.gameObject, "RoomRightLook", false);
-				yield return StartCoroutine (c.Says ("#texts0_12925 Hey, Junge.", "Ben", ""));
-				c.SetDynamicObject (hit.transform.parent.gameObject, "Char_Boy_34_Idle", true, true);
-				yield return StartCoroutine (c.SaysLeft ("#texts0_12935 J-ja?", "Boy", ""));
-				StartCoroutine (StartDialog ("SchoolGymBoy"));
-				
-			}
-		} else if (hit.transform.name == "Hotspot_34_Danny") {
-			if (action == "look") {
-				yield return StartCoroutine (c.Says ("#texts0_12975 Danny! Ich hab ihn gefunden!", "Ben", ""));
-			} else if (action == "use") {
-				SetBen_Scene34 (hit.transform.parent.gameObject, 6);
-				yield return StartCoroutine (c.Says ("#texts0_13000 Danny!", "Ben", ""));
-				yield return StartCoroutine (c.SaysLeft ("#texts0_13005 Dad?", "Danny", ""));
-				yield return StartCoroutine (c.Says ("#texts0_13010 Gut, dass ich dich gefunden habe!", "Ben", ""));
-				yield return StartCoroutine (c.Says ("#texts0_13015 Wir gehen heute zu Fuß nachhause, ok? Komm mit.", "Ben", ""));
-				c.SetValue ("progress", 1200);
-				c.SetValue ("whereIsDanny", 5);
-				c.DeactivateScene ("Scene34");
-				yield return StartCoroutine (c.Transit (GameObject.Find ("Scene31"), true));
-			}
-		} else if (hit.transform.name == "Hotspot_34_Exit") {
-			if (action == "use") {
-				yield return StartCoroutine (c.Transit (GameObject.Find ("Scene31"), true));
-			}
-		}
-		
-	}
-	
-	// Scenario 4-1
-	public IEnumerator Page4Texts (GameObject hit, string action)
-	{
-		if (hit.transform.parent.name == "Scene41") {
-			yield return StartCoroutine (Scene41Texts (hit, action));
-		} else if (hit.transform.parent.name == "Scene42") {
-			yield return StartCoroutine (Scene42Texts (hit, action));
-		} else if (hit.transform.parent.name == "Scene43") {
-			yield return StartCoroutine (Scene43Texts (hit, action));
-		} else if (hit.transform.parent.name == "Scene44") {
-			yield return StartCoroutine (Scene44Texts (hit, action));
-		} else if (hit.transform.parent.name == "Scene45") {
-			yield return StartCoroutine (Scene45Texts (hit, action));
-		}
-	}
-	
-	void SetBen_Scene41 (GameObject scene, int newCharPos)
-	{
-		if (newCharPos != c.GetValue ("OldCharPos")) {
-			switch (c.GetValue ("OldCharPos")) {
-			case 1:
-				c.SetDynamicObject (scene, "Char_Ben_41_Couch", false);
-				break;
-			case 2:
-				c.SetDynamicObject (scene, "Char_Ben_41_Door", false);
-				break;
-			case 3:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone", false);
-				break;
-			case 4:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone2", false);
-				break;
-			case 5:
-				c.SetDynamicObject (scene, "Char_Ben_41_Table", false);
-				break;
-			case 6:
-				c.SetDynamicObject (scene, "Char_Ben_41_Left", false);
-				break;
-			case 7:
-				c.SetDynamicObject (scene, "Char_Ben_41_Right", false);
-				break;
-			case 8:
-				c.SetDynamicObject (scene, "Char_Ben_41_Sit", false);
-				break;
-			case 9:
-				c.SetDynamicObject (scene, "Char_Ben_41_Fridge", false);
-				break;
-			case 10:
-				c.SetDynamicObject (scene, "Char_Ben_41_Embrace", false);
-				break;
-			case 11:
-				c.SetDynamicObject (scene, "Char_Ben_41_Arrival", false);
-				break;
-			case 12:
-				c.SetDynamicObject (scene, "Char_Ben_41_KissGoodbye", false);
-				break;
-			default:
-				c.SetDynamicObject (scene, "Char_Ben_41_Idle", false);
-				break;
+			{
+				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 2);
+				yield return StartCoroutine(c.Says("#texts0_01045 Eine Stahltür. Das müsste der Ausgang sein.", "Ben", ""));
 			}
 			
-			Debug.Log ("Ben moves from Position " + c.GetValue ("OldCharPos") + " to Position " + newCharPos);
-			// new position
-			switch (newCharPos) {
-			case 1:
-				c.SetDynamicObject (scene, "Char_Ben_41_Couch", true);
-				break;
-			case 2:
-				c.SetDynamicObject (scene, "Char_Ben_41_Door", true);
-				break;
-			case 3:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone", true);
-				break;
-			case 4:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone2", true);
-				break;
-			case 5:
-				c.SetDynamicObject (scene, "Char_Ben_41_Table", true);
-				break;
-			case 6:
-				c.SetDynamicObject (scene, "Char_Ben_41_Left", true);
-				break;
-			case 7:
-				c.SetDynamicObject (scene, "Char_Ben_41_Right", true);
-				break;
-			case 8:
-				c.SetDynamicObject (scene, "Char_Ben_41_Sit", true);
-				break;
-			case 9:
-				c.SetDynamicObject (scene, "Char_Ben_41_Fridge", true);
-				break;
-			case 10:
-				c.SetDynamicObject (scene, "Char_Ben_41_Embrace", true);
-				break;
-			case 11:
-				c.SetDynamicObject (scene, "Char_Ben_41_Arrival", true);
-				break;
-			case 12:
-				c.SetDynamicObject (scene, "Char_Ben_41_KissGoodbye", true);
-				break;
-			default:
-				c.SetDynamicObject (scene, "Char_Ben_41_Idle", true);
-				break;
+			else if (action == "use")
+			{
+				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 2);
+				yield return StartCoroutine(c.Says("#texts0_01065 Keine Klinke dran. Die lässt sich von innen nicht öffnen.", "Ben", ""));
 			}
-			c.SetValue ("OldCharPos", newCharPos);
-		} else {
-			switch (newCharPos) {
-			case 1:
-				c.SetDynamicObject (scene, "Char_Ben_41_Couch", true, true);
-				break;
-			case 2:
-				c.SetDynamicObject (scene, "Char_Ben_41_Door", true, true);
-				break;
-			case 3:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone", true, true);
-				break;
-			case 4:
-				c.SetDynamicObject (scene, "Char_Ben_41_Phone2", true, true);
-				break;
-			case 5:
-				c.SetDynamicObject (scene, "Char_Ben_41_Table", true, true);
-				break;
-			case 6:
-				c.SetDynamicObject (scene, "Char_Ben_41_Left", true, true);
-				break;
-			case 7:
-				c.SetDynamicObject (scene, "Char_Ben_41_Right", true, true);
-				break;
-			case 8:
-				c.SetDynamicObject (scene, "Char_Ben_41_Sit", true, true);
-				break;
-			case 9:
-				c.SetDynamicObject (scene, "Char_Ben_41_Fridge", true, true);
-				break;
-			case 10:
-				c.SetDynamicObject (scene, "Char_Ben_41_Embrace", true, true);
-				break;
-			case 11:
-				c.SetDynamicObject (scene, "Char_Ben_41_Arrival", true, true);
-				break;
-			case 12:
-				c.SetDynamicObject (scene, "Char_Ben_41_KissGoodbye", true, true);
-				break;
-			default:
-				c.SetDynamicObject (scene, "Char_Ben_41_Idle", true, true);
-				break;
+			
+			
+		}	
+		// ---------------------------
+		//  WINDOW
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Window")
+		{
+			
+			if (action == "look")
+			{
+				if (c.GetValue("progress") < 1450)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+					yield return StartCoroutine(c.Says("#texts0_01115 Das könnte das Fenster zur Freiheit sein. Aber es ist vergittert.", "Ben", ""));
+				}
+				else
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					yield return StartCoroutine(c.Says("#texts0_01135 Das Fenster ist offen!", "Ben", ""));
+				}
+			}
+			
+			else if (action == "use")
+			{
+				if (c.GetValue("progress") <= 1400)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					yield return StartCoroutine(c.Says("#texts0_01170 Selbst wenn ich da alleine ran käme ist das Fenster immer noch fest vergittert.", "Ben", ""));
+				}
+				
+				else if (c.GetValue("progress") < 1450)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					yield return StartCoroutine(c.Says("#texts0_01190 Ohne Hilfe lässt sich das Gitter kaum öffnen - und Kim ist zu schwach.", "Ben", ""));
+				}
+				
+				else if (c.GetValue("progress") == 1450)
+				{
+					c.BeginCutscene("KimFleesFromCellar");
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+					
+					sound.StopMusic(false);
+					
+				 yield return StartCoroutine(c.Says("#texts0_01220 Kommen Sie. Hier hoch.", "Ben", "to Kim"));
+					
+				// hide Kim
+				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Char_Kim_11_Standing", false, false);
+				c.SetHotspotState(((Component) hit.transform.parent).gameObject, "Kim", false);
+				
+				yield return StartCoroutine(c.Says("#texts0_01230 Gut. Und jetzt helfen Sie mir nach oben.", "Ben", "to Kim"));
+				
+				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_SteelDoor", true, false);
+
+				yield return StartCoroutine(c.ExtraPanel("EP_11a", true));
+				yield return StartCoroutine(c.WaitForPlayerResponse());
+				
+				
+				
+				sound.PlaySFX(5);
+
+				sound.PlaySpecialSFX(sound.audioShockEffect);
+
+				
+				yield return StartCoroutine(c.ExtraPanel("EP_11b", true));
+				
+				
+				sound.PlaySFX(7);
+				
+				yield return StartCoroutine(c.WaitForPlayerResponse());
+				
+				yield return StartCoroutine(c.ExtraPanel("EP_11c", true));
+				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Char_Ben_11_Kim", false, false);
+				
+				sound.PlaySFX(8);
+				
+				yield return StartCoroutine(c.ExtraPanel("EP_11a", false));
+				yield return StartCoroutine(c.ExtraPanel("EP_11b", false));
+				yield return StartCoroutine(c.WaitForPlayerResponse());
+				yield return StartCoroutine(c.ExtraPanel("EP_11c", false));
+				
+				yield return StartCoroutine(c.FadeToBlack(true, 3f));
+				
+				sound.PlaySpecialSFX(sound.audioTinnitusExtended);
+				
+				yield return new WaitForSeconds(2f);
+				c.DeactivateScene("Scene11");
+				c.DeactivateScene("Scene13");
+				c.DeactivateScene("Scene14");
+				c.DeactivateScene("Scene15");
+				
+				// reset variables as if items had been used, but don't actually set item usage (no popup)
+				if (c.HasItem("Branding")) {
+					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Branding", true));
+				}
+				if (c.HasItem("Hammer")) {
+					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Hammer", true));
+				}
+				if (c.HasItem("Screwdriver")) {
+					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Screwdriver", true));
+				}
+
+				//change progress
+				c.SetValue("progress", 1500);
+				
+				// reset common scene 12 values
+				c.SetValue("HookAndBowl",0);
+				c.SetValue("OldCharHead", 0);
+				c.SetValue("OldCharArmLeft", 0);
+				c.SetValue("OldCharArmRight", 0);
+				
+				// trigger time-jump/transition to roped position in scene 12 (where Ben has been trapped already from walking in)
+				
+				yield return StartCoroutine(c.Transit(GameObject.Find("Scene12"), true));
+
+				}
+				else if (c.GetValue("progress") == 1600)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+					yield return StartCoroutine(c.Says("#texts0_01420 Nichts wie raus hier!", "Ben", ""));
+					yield return StartCoroutine(c.Transit(GameObject.Find("Scene14"), true));
+				}
+			}
+			
+
+			else if (action == "item")
+			{
+				if (c.GetValue("usedChainBoard") == 0)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+
+					sound.PlaySFX(9); 
+
+					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainWindow", true, false);
+					
+					yield return StartCoroutine(c.UseItem(hit, "Chain"));
+					c.SetValue("usedChainWindow",1);
+					yield return StartCoroutine(c.Says("#texts0_01475 Die Kette hängt fest am Gitter.", "Ben", ""));
+				}
+				else
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					sound.PlaySFX(9); 
+					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainShelf", false, false);
+	 					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainConnect", true, false);
+					yield return StartCoroutine(c.LooseItem(hit, "Chain", false));
+					c.SetValue("usedChainWindow",1);
+					// Fire goes out!
+					c.SetValue("isWoodBurning",0);
+					
+					yield return StartCoroutine(c.Says("#texts0_01530 Regal und Gitter sind jetzt verbunden.", "Ben", ""));
+				}
+			}
+		}	
+		
+		// ---------------------------
+		//  BOARD
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Board")
+		{
+			if (action == "look")
+			{
+				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+				yield return StartCoroutine(c.Says("#texts0_01575 Ein Regal voller Brandeisen...?", "Ben", ""));
+			}
+
+			else if (action == "use")
+			{
+				if (c.GetValue("progress") < 1430)
+				{
+					if (!c.HasItem("Branding"))
+					{
+						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+						yield return StartCoroutine(c.Says("#texts0_01620 Eins davon könnte mir nützlich sein.", "Ben", ""));
+						
+						sound.PlaySFX(11); //GET ITEM
+						
+						yield return StartCoroutine(c.AddItem(hit, "Branding", false));
+						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+					} 
+					else
+					{
+						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+						yield return StartCoroutine(c.Says("#texts0_01660 Ich habe bereits ein Brandeisen.", "Ben", ""));
+					}
+					
+				}
+				else if ( (c.GetValue("usedChainBoard") == 1) && (c.GetValue("usedChainWindow") == 1) )
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					c.ShowDialogCharacterLeft("Ben_cellar");
+					c.ShowDialogCharacterRight("KimDialogClose");
+					
+					if (c.GetValue("KimChains") == 1) {
+						GameObject.Find("Chains").active=true;
+					} else {
+						GameObject.Find("Chains").active=false;
+					}
+					
+					c.SetBubblePos(c.charDialogLeftPos, "right");
+
+					yield return StartCoroutine(c.SaysLeft("#texts0_01755 Ich brauche Ihre Hilfe jetzt, bitte, wir haben es gleich geschafft!", "Ben", "to Kim"));
+
+					StartCoroutine(StartDialog("CellarKim1"));
+			} 
+			else
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					yield return StartCoroutine(c.Says("#texts0_01785 Wir könnten das Regal umwerfen. Aber wozu?", "Ben", ""));
+				}
+			}
+
+			else if (action == "item")
+			{
+				if (c.GetValue("usedChainWindow") == 0)
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+
+					sound.PlaySFX(9); 
+
+					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainShelf", true, false);
+					
+					yield return StartCoroutine(c.UseItem(hit, "Chain"));
+					yield return StartCoroutine(c.Says("#texts0_01830 Das eine Ende der Kette ist jetzt am Regal befestigt.", "Ben", ""));
+					c.SetValue("usedChainBoard",1);
+				}
+				else
+				{
+					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+
+					sound.PlaySFX(9); 
+
+					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainWindow", false, false);
+	 					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainConnect", true, false);
+					yield return StartCoroutine(c.LooseItem(hit, "Chain", false));
+					yield return StartCoroutine(c.Says("#texts0_01865 Das Gitter ist jetzt mit dem Regal verbunden.", "Ben", ""));
+					c.SetValue("usedChainBoard",1);
+					// Fire goes out!
+					c.SetValue("isWoodBurning",0);
+				}
+			}
+		}	
+		// ---------------------------
+		//  STAIRS
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Stairs")
+		{
+			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+			
+			if (action == "look")
+			{
+				yield return StartCoroutine(c.Says("#texts0_01935 Sieht ziemlich wackelig aus.", "Ben", ""));
+			}
+			
+			
+		}	
+		// ---------------------------
+		//  KIM
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Kim")
+		{
+			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+	 
+			if (action == "look")
+			{
+				if (c.GetValue("LookedAtKimFree") <= 1)
+					{
+
+						yield return StartCoroutine(c.Says("#texts0_01985 Die arme Frau. Ihr ganzer Rücken ist voller Brandnarben.", "Ben", ""));
+						yield return StartCoroutine(c.Says("#texts0_01990 Sieht aus als ergäben sie ein Muster...", "Ben", ""));
+						c.SetValue("LookedAtKimFree",2);
+					
+					} 
+					
+				else
+					{
+						yield return StartCoroutine(c.Says("#texts0_02015 Erst versengt er ihr die Haut, dann salbt er sie ein und wenn die Wunde verheilt ist, macht er weiter.", "Ben", ""));
+						yield return StartCoroutine(c.Says("#texts0_02020 Der Typ muss vollkommen verrückt sein.", "Ben", ""));
+						
+						
+						c.SetValue("LookedAtKimFree",1);
+					}
+			}
+
+			else if (action == "use")
+				{
+					if (c.GetValue("isWoodBurning") == 1) {
+
+						c.ShowDialogCharacterLeft("Ben_cellar");
+						c.ShowDialogCharacterRight("KimDialogClose");
+					
+						if (c.GetValue("KimChains") == 1) {
+							GameObject.Find("Chains").active=true;
+						} else {
+							GameObject.Find("Chains").active=false;
+						}
+
+						c.SetBubblePos(c.charDialogLeftPos, "right");
+
+						yield return StartCoroutine(c.SaysLeft("#texts0_02115 Kim?", "Ben", ""));
+						c.SetBubblePos(c.charDialogRightPos, "right");
+						yield return StartCoroutine(c.Says("#texts0_02125 Ja?", "Kim", ""));
+
+						StartCoroutine(StartDialog("CellarKim1"));
+
+					} 
+				
+						else
+						{
+							c.ShowDialogCharacterRight("KimDialogClose");
+					
+							// cleared/closed chains in background
+							if (c.GetValue("KimChains") == 1) {
+								GameObject.Find("Chains").active=true;
+							} else {
+								GameObject.Find("Chains").active=false;
+							}
+					
+							c.SetBubblePos(c.charDialogRightPos, "right");
+
+							yield return StartCoroutine(c.Says("#texts0_02200 Oh Gott, er kommt gleich, er kommt gleich wieder.", "Kim", "whines"));
+							yield return StartCoroutine(c.Says("#texts0_02205 Er kommt gleich... Er kommt!", "Kim", "whines"));
+							
+							c.HideDialogCharacters (false);
+							c.SetBubblePos(c.charDialogLeftPos, "right");
+
+						}
+		
+			}
+			
+			else if (action == "item")
+			{
+				if (c.GetValue("KimChains") == 1) {
+
+						c.ShowDialogCharacterLeft("Ben_cellar");
+						c.ShowDialogCharacterRight("KimDialogClose");
+					
+						if (c.GetValue("KimChains") == 1) {
+							GameObject.Find("KimDialogClose/Chains").active=true;
+						} else {
+							GameObject.Find("KimDialogClose/Chains").active=false;
+						}
+
+						StartCoroutine(StartDialog("CellarKim1"));
+
+				}
+							else
+							{
+								yield return StartCoroutine(c.Says("#texts0_02325 Kim braucht die Salbe nicht mehr.", "Ben", ""));
+							}
+
+			}
+		}	
+		// ---------------------------
+		//  FLOOR TILE
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Floortile")
+		{
+			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+					
+			if (action == "look")
+			{
+				yield return StartCoroutine(c.Says("#texts0_02370 Der Boden ist nur zur Hälfte mit Bodenplatten bedeckt.", "Ben", ""));
+			}
+
+			else if (action == "use")
+			{
+				yield return StartCoroutine(c.Says("#texts0_02390 Nichts drunter.", "Ben", ""));
+			}
+		}	
+		// ---------------------------
+		//  TOOL KIT
+		// ---------------------------			
+		else if (hit.transform.name == "Hotspot_11_Tools")
+		{
+			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+			
+			if (action == "look")
+			{
+				yield return StartCoroutine(c.Says("#texts0_02430 Der Werkzeugkasten sieht neu aus.", "Ben", ""));
+			}
+			else if (action == "use")
+			{
+				if (!c.HasItem("Screwdriver"))
+				{
+					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ToolboxOpen", true, false);
+					
+					yield return StartCoroutine(c.Says("#texts0_02470 Schraubendreher und Hammer werden eingesteckt.", "Ben", ""));
+					sound.PlaySFX(12); 
+					StartCoroutine(c.AddItem(hit, "Screwdriver", false));
+					
+					yield return new WaitForSeconds(0.8f);
+					
+					yield return StartCoroutine(c.AddItem(hit, "Hammer", false));
+				}
+				else 
+				{
+					yield return StartCoroutine(c.Says("#texts0_02500 Ich hab die brauchbaren Dinge bereits eingesteckt.", "Ben", ""));
+				}
+			}
+		}	
+		
+	}
+#endregion	
+	
+#region Scene 12 - Kitchen
+	private void SetBen_Scene12(GameObject scene, int newCharPos) {
+		if (( c.GetValue("progress") < 1500 ) || ( c.GetValue("progress") >= 1600)) {
+			if (newCharPos != c.GetValue("OldCharPos")) {
+				switch (c.GetValue("OldCharPos")) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Worried", false, false);
+					break;
+				case 2:
+					c.SetDynamicObject(scene, "Char_Ben_12_Down", false, false);
+					break;
+				case 3:
+					break;
+				case 4:
+					c.SetDynamicObject(scene, "Char_Ben_12_Right", false, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Idle", false, false);
+					break;
+				}
+				Debug.Log ("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
+				switch (newCharPos) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Worried", true, false);
+					break;
+				case 2:
+					c.SetDynamicObject(scene, "Char_Ben_12_Down", true, false);
+					break;
+				case 3:
+					break;
+				case 4:
+					c.SetDynamicObject(scene, "Char_Ben_12_Right", true, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Idle", true, false);
+					break;
+				}
+				c.SetValue("OldCharPos", newCharPos);
 			}
 		}
 	}
 	
+	private void SetRopedBen_Scene12(GameObject scene, int newCharHead, int newCharArmLeft, int newCharArmRight) {
+		if (( c.GetValue("progress") >= 1500 ) && ( c.GetValue("progress") < 1600)) {
+			c.SetDynamicObject(scene, "Char_Ben_12_Rope", true, true);
+			if (newCharHead != c.GetValue("OldCharHead")) {
+				switch (c.GetValue("OldCharHead")) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Head_Right", false, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Head_Left", false, false);
+					break;
+				}
+				switch (newCharHead) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Head_Right", true, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Head_Left", true, false);
+					break;
+				}
+				c.SetValue("OldCharHead", newCharHead);
+			}
+			if (newCharArmLeft != c.GetValue("OldCharArmLeft")) {
+				switch (c.GetValue("OldCharArmLeft")) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_LeftUp", false, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_LeftDown", false, false);
+					break;
+				}
+				switch (newCharArmLeft) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_LeftUp", true, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_LeftDown", true, false);
+					break;
+				}
+				c.SetValue("OldCharArmLeft", newCharArmLeft);
+			}
+			if (newCharArmRight != c.GetValue("OldCharArmRight")) {
+				switch (c.GetValue("OldCharArmRight")) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_RightUp", false, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_RightDown", false, false);
+					break;
+				}
+				switch (newCharArmRight) {
+				case 1:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_RightUp", true, false);
+					break;
+				default:
+					c.SetDynamicObject(scene, "Char_Ben_12_Rope_Arm_RightDown", true, false);
+					break;
+				}
+				c.SetValue("OldCharArmRight", newCharArmRight);
+			}
+		}
+	}
+#endregion
+#endregion
 }

@@ -1,4 +1,4 @@
-// The members of Texts that the other parts call and that were defined nowhere else.
+// Texts: the hotspot last acted on, the school plan of Scene33, and the dialogs of pages 5 and 6.
 using UnityEngine;
 using System.Collections;
 
@@ -66,7 +66,7 @@ public partial class Texts : MonoBehaviour
 			}
 			dialog.QuitDialog();
 			
-			// The crash happens all the same: ends like the Trucker (Scripts/Texts.cs, Hotspot_53_EP_Trucker use).
+			// The crash happens all the same: ends like the Trucker (Scene53Texts, Hotspot_53_EP_Trucker use).
 			c.BeginCutscene("SittingInGrannyCarAndTalk");
 			sound.PlaySFX(44);
 			yield return StartCoroutine(c.FadeToBlack(true, 1.00f));
