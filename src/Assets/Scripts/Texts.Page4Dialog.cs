@@ -18,8 +18,8 @@ public partial class Texts : MonoBehaviour
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32665 Sarah, es ist gerade was ganz Eigenartiges in Gange.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32670 Ich weiß nicht, wie ich es erklären soll.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32665 Sarah, es ist gerade was ganz Eigenartiges in Gange.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32670 Ich weiß nicht, wie ich es erklären soll.", "Ben", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 c.SetValue("HouseTVOn", 0);
@@ -33,13 +33,13 @@ public partial class Texts : MonoBehaviour
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32725 Ben, du weißt, ich hab jetzt keine Zeit. Können wir nicht heute Abend darüber reden?", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32730 Genau darum geht es ja.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32735 Der heutige Abend wird nicht so sein, wie du ihn dir jetzt vorstellst...", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32740 Wieso? Willst du das Crows- Spiel doch nicht sehen?", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.ThinksLeft("#texts0_32745 Verdammt, das Ganze ist zu verrückt, das glaubt sie mir sowieso nicht.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32750 Hm, doch, schon ok.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32755 Na schön, ich bin dann weg. Bis heut Abend!", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32725 Ben, du weißt, ich hab jetzt keine Zeit. Können wir nicht heute Abend darüber reden?", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32730 Genau darum geht es ja.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32735 Der heutige Abend wird nicht so sein, wie du ihn dir jetzt vorstellst...", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32740 Wieso? Willst du das Crows- Spiel doch nicht sehen?", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.ThinksLeft("#texts0_32745 Verdammt, das Ganze ist zu verrückt, das glaubt sie mir sowieso nicht.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32750 Hm, doch, schon ok.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32755 Na schön, ich bin dann weg. Bis heut Abend!", "Sarah", ""));
                                                                                                 if (c.HasItem("Carkeys"))
                                                                                                 {
                                                                                                                 yield return StartCoroutine(StartCutscene("HouseSarahCarkeys"));
@@ -52,7 +52,7 @@ public partial class Texts : MonoBehaviour
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32785 Sarah, ich muss mit dir reden... Es ist verdammt wichtig.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32785 Sarah, ich muss mit dir reden... Es ist verdammt wichtig.", "Ben", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 c.SetValue("HouseTVOn", 0);
@@ -67,20 +67,20 @@ public partial class Texts : MonoBehaviour
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32825 Was ist denn los?", "Sarah", "worried"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32830 Kann sein, dass sich das, was ich dir jetzt sage, verrückt anhört, aber glaub mir, es ist deswegen nicht weniger wahr.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32830 Kann sein, dass sich das, was ich dir jetzt sage, verrückt anhört, aber glaub mir, es ist deswegen nicht weniger wahr.", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32835 Das hört sich nicht gut an.", "Sarah", "worried"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32840 In wenigen Minuten wird es einen Unfall geben, bei dem eine Menge Menschen sterben, eine Massenkarambolage auf der Kingston Road.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32845 Aber wieso... Woher willst du das wissen?", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32850 Ich weiß selbst nicht wieso, aber aus irgendeinem Grund konnte ich aus einer Zeit, die erst in drei Tagen existieren wird, in die Vergangenheit zurück reisen.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32840 In wenigen Minuten wird es einen Unfall geben, bei dem eine Menge Menschen sterben, eine Massenkarambolage auf der Kingston Road.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32845 Aber wieso... Woher willst du das wissen?", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32850 Ich weiß selbst nicht wieso, aber aus irgendeinem Grund konnte ich aus einer Zeit, die erst in drei Tagen existieren wird, in die Vergangenheit zurück reisen.", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32855 Was?", "Sarah", "confused, bit angry"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32860 Aus einer Zeit in drei Tagen, in der es dich nicht mehr gibt, Sarah.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32865 Denn du bist bei diesem Unfall auf der Kingston Road ums Leben gekommen.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32860 Aus einer Zeit in drei Tagen, in der es dich nicht mehr gibt, Sarah.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32865 Denn du bist bei diesem Unfall auf der Kingston Road ums Leben gekommen.", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32870 Ben, was erzählst du da?", "Sarah", "angry"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32875 Du wirst auf keinen Fall in das Auto steigen, hörst du?", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32875 Du wirst auf keinen Fall in das Auto steigen, hörst du?", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32880 Hör bitte auf damit.", "Sarah", "angry"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32885 Ich liebe dich, Sarah, ich will nicht, dass dir etwas passiert!", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32885 Ich liebe dich, Sarah, ich will nicht, dass dir etwas passiert!", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32890 Ich bitte dich, hör auf! Du machst mir ja Angst!", "Sarah", "angry, worried about Ben"));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32895 Aber es ist wahr!", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32895 Aber es ist wahr!", "Ben", ""));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32900 Deine verdammten Racing-Games!", "Sarah", "very angry"));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32905 Die Spielekonsole kommt weg - ich schwöre, ich schmeiß sie an die Wand!", "Sarah", "angry"));
                                                                                                 yield return StartCoroutine(c.SaysLeft("#texts0_32910 Ich gehe jetzt, Ben. Bis heute Abend.", "Sarah", "angry"));
@@ -93,8 +93,8 @@ public partial class Texts : MonoBehaviour
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_32950 Du solltest losfahren, Danny wartet sicher schon auf dich.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32955 Danny weiß noch gar nicht, dass ich komme.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_32950 Du solltest losfahren, Danny wartet sicher schon auf dich.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32955 Danny weiß noch gar nicht, dass ich komme.", "Sarah", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 yield return StartCoroutine(c.Transit(GameObject.Find("Scene41")));
@@ -106,7 +106,7 @@ public partial class Texts : MonoBehaviour
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32990 Aber du hast recht, ich fahre jetzt los.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_32990 Aber du hast recht, ich fahre jetzt los.", "Sarah", ""));
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", false);
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Door");
@@ -115,9 +115,9 @@ public partial class Texts : MonoBehaviour
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33020 Ach übrigens hat vorhin ein Typ angerufen, Bill Pigman oder so ähnlich.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33025 Er meinte, dass er heute erst gegen fünf kommen kann.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33030 Billy Higman? Wirklich? Wunderbar!", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33020 Ach übrigens hat vorhin ein Typ angerufen, Bill Pigman oder so ähnlich.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33025 Er meinte, dass er heute erst gegen fünf kommen kann.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33030 Billy Higman? Wirklich? Wunderbar!", "Sarah", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 yield return StartCoroutine(c.Transit(GameObject.Find("Scene41")));
@@ -129,8 +129,8 @@ public partial class Texts : MonoBehaviour
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33065 Dann kann ich ja vorher noch mit Danny einkaufen gehen. Er braucht neue Turnschuhe.", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.Thinks("#texts0_33070 Verdammt.", "Ben", string.Empty));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33065 Dann kann ich ja vorher noch mit Danny einkaufen gehen. Er braucht neue Turnschuhe.", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.Thinks("#texts0_33070 Verdammt.", "Ben", ""));
 
                                                                                                 c.SetValue("houseDiaryRead", 2);
                                                                                 }
@@ -149,8 +149,8 @@ public partial class Texts : MonoBehaviour
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33140 Sarah, ich glaube, es ist besser, wenn ich heute Danny abhole.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33145 Brauchst du nicht.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33140 Sarah, ich glaube, es ist besser, wenn ich heute Danny abhole.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33145 Brauchst du nicht.", "Sarah", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 c.SetValue("HouseTVOn", 0);
@@ -164,20 +164,20 @@ public partial class Texts : MonoBehaviour
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33185 Nein, ganz ehrlich, fahr du zu deinem Termin, ich hole Danny ab.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33190 Aber die Schule liegt auf dem Weg.", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33195 Vollkommen egal. Ich hab ihm versprochen, dass wir mal wieder was zusammen machen.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33200 Ein Vater-Sohn-Ding, du weißt schon. Und heute hab ich Zeit!", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33205 Wenn du meinst.", "Sarah", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33210 Dann beeil dich aber, er steigt sonst in den Bus und ist erst in einer halben Stunde hier.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33185 Nein, ganz ehrlich, fahr du zu deinem Termin, ich hole Danny ab.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33190 Aber die Schule liegt auf dem Weg.", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33195 Vollkommen egal. Ich hab ihm versprochen, dass wir mal wieder was zusammen machen.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33200 Ein Vater-Sohn-Ding, du weißt schon. Und heute hab ich Zeit!", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33205 Wenn du meinst.", "Sarah", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33210 Dann beeil dich aber, er steigt sonst in den Bus und ist erst in einer halben Stunde hier.", "Sarah", ""));
                                                                                                 StartCoroutine(StartDialog("Sarah_BenFetchesDanny"));
                                                                                 }
                                                                                 else
                                                                                 {
                                                                                                 sound.StopSFX();
 
-                                                                                                yield return StartCoroutine(c.Says("#texts0_33235 Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.", "Ben", string.Empty));
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33240 Die Schule liegt eh auf dem Weg.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.Says("#texts0_33235 Lass dir Zeit, Sarah. Danny kann auch mit dem Bus fahren.", "Ben", ""));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33240 Die Schule liegt eh auf dem Weg.", "Sarah", ""));
                                                                                                 sound.PlaySFX(61);
 
                                                                                                 c.SetValue("dialogSarahTime", 1);
@@ -192,7 +192,7 @@ public partial class Texts : MonoBehaviour
 
                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle");
 
-                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", string.Empty));
+                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", ""));
                                                                                                 if (c.HasItem("Carkeys"))
                                                                                                 {
                                                                                                                 yield return StartCoroutine(StartCutscene("HouseSarahCarkeys"));
@@ -202,7 +202,7 @@ public partial class Texts : MonoBehaviour
                                                                                 }
                                                                                 break;
                                                                 case 2:
-                                                                                yield return StartCoroutine(c.Says("#texts0_33335 Schon gut...", "Ben", string.Empty));
+                                                                                yield return StartCoroutine(c.Says("#texts0_33335 Schon gut...", "Ben", ""));
                                                                                 dialog.QuitDialog();
 
                                                                                 yield return StartCoroutine(c.Transit(GameObject.Find("Scene43")));
@@ -293,7 +293,7 @@ public partial class Texts : MonoBehaviour
                                                                                 switch (answerId)
                                                                                 {
                                                                                                 case 1:
-                                                                                                                yield return StartCoroutine(c.Says("#texts0_33570 Erst in einer halben Stunde - das klingt doch gut, findest du nicht?", "Ben", string.Empty));
+                                                                                                                yield return StartCoroutine(c.Says("#texts0_33570 Erst in einer halben Stunde - das klingt doch gut, findest du nicht?", "Ben", ""));
 
                                                                                                                 c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", false);
 
@@ -323,10 +323,10 @@ public partial class Texts : MonoBehaviour
                                                                                                                 yield return StartCoroutine(StartCutscene("TelephoneDannyDied"));
                                                                                                                 break;
                                                                                                 case 2:
-                                                                                                                yield return StartCoroutine(c.Says("#texts0_33630 Ok, ich fahre gleich los.", "Ben", string.Empty));
-                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33635 Moment - wie komme ich denn dann in die Lexingtonstreet zu meinem Termin?", "Sarah", string.Empty));
-                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33640 Ach - weißt du was, mach doch morgen deinen Vater-Sohn-Tag, heute passt es nicht so gut.", "Sarah", string.Empty));
-                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33645 Wir sehen uns zum Abendessen. Ich bringe eine Pizza mit, ok?", "Sarah", string.Empty));
+                                                                                                                yield return StartCoroutine(c.Says("#texts0_33630 Ok, ich fahre gleich los.", "Ben", ""));
+                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33635 Moment - wie komme ich denn dann in die Lexingtonstreet zu meinem Termin?", "Sarah", ""));
+                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33640 Ach - weißt du was, mach doch morgen deinen Vater-Sohn-Tag, heute passt es nicht so gut.", "Sarah", ""));
+                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33645 Wir sehen uns zum Abendessen. Ich bringe eine Pizza mit, ok?", "Sarah", ""));
                                                                                                                 dialog.QuitDialog();
                                                                                                                 if (c.HasItem("Carkeys"))
                                                                                                                 {
@@ -352,7 +352,7 @@ public partial class Texts : MonoBehaviour
                                                                                                                                 yield return StartCoroutine(c.Transit(GameObject.Find("Scene42")));
 
                                                                                                                                 c.SetDynamicObject(GameObject.Find("Scene42"), "Char_Sarah_42_Invisible");
-                                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33720 Bin gleich soweit!", "Sarah", string.Empty));
+                                                                                                                                yield return StartCoroutine(c.SaysLeft("#texts0_33720 Bin gleich soweit!", "Sarah", ""));
 
                                                                                                                                 c.SetValue("BenTalkingWithBathroom", 0);
                                                                                                                                 dialog.QuitDialog();
@@ -387,7 +387,7 @@ public partial class Texts : MonoBehaviour
                                                                                                                                                                                 yield return new WaitForSeconds(1.5f);
                                                                                                                                                                                 yield return StartCoroutine(c.FadeToBlack(false, 1.0f));
 
-                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33840 So, das Auto fährt keinen Meter mehr weit.", "Ben", string.Empty));
+                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33840 So, das Auto fährt keinen Meter mehr weit.", "Ben", ""));
 
                                                                                                                                                                                 yield return StartCoroutine(StartCutscene("HouseSarahBrokenCar"));
 
@@ -404,8 +404,8 @@ public partial class Texts : MonoBehaviour
                                                                                                                                                                 }
                                                                                                                                                                 else
                                                                                                                                                                 {
-                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33895 Das bringt mich nicht weiter. Ich drehe mich nur im Kreis.", "Ben", string.Empty));
-                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33900 Wenn ich bloß wüsste, wo das Unglück seinen Anfang hat...", "Ben", string.Empty));
+                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33895 Das bringt mich nicht weiter. Ich drehe mich nur im Kreis.", "Ben", ""));
+                                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_33900 Wenn ich bloß wüsste, wo das Unglück seinen Anfang hat...", "Ben", ""));
                                                                                                                                                                                 dialog.QuitDialog();
                                                                                                                                                                 }
                                                                                                                                                 }
@@ -441,7 +441,7 @@ public partial class Texts : MonoBehaviour
 
                                                                                                                                                 if (c.GetValue("progress") < 1200)
                                                                                                                                                 {
-                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34000 Ich werde Danny einfach selbst abholen.", "Ben", string.Empty));
+                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34000 Ich werde Danny einfach selbst abholen.", "Ben", ""));
 
                                                                                                                                                                 c.SetValue("WhyIsSarahSad", 0);
                                                                                                                                                                 sound.PlaySFX(36);
@@ -454,8 +454,8 @@ public partial class Texts : MonoBehaviour
                                                                                                                                                 }
                                                                                                                                                 else
                                                                                                                                                 {
-                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34040 Ich muss rasen.", "Ben", string.Empty));
-                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34045 Vielleicht schaffe ich es dann zu Danny zu kommen, bevor die Massenkarambolage passiert.", "Ben", string.Empty));
+                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34040 Ich muss rasen.", "Ben", ""));
+                                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34045 Vielleicht schaffe ich es dann zu Danny zu kommen, bevor die Massenkarambolage passiert.", "Ben", ""));
 
                                                                                                                                                                 c.SetValue("WhyIsSarahSad", 0);
                                                                                                                                                                 sound.PlaySFX(36);
@@ -484,9 +484,9 @@ public partial class Texts : MonoBehaviour
                                                                                                                 switch (answerId)
                                                                                                                 {
                                                                                                                                 case 0:
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34140 Bitte können Sie Danny Bescheid sagen, dass er auf keinen Fall in den Schulbus einsteigen soll?", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34140 Bitte können Sie Danny Bescheid sagen, dass er auf keinen Fall in den Schulbus einsteigen soll?", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34150 Oh, das wird schwierig, ich weiß im Moment gar nicht wo er ist.", "Perkins", "overextended"));
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34160 Tun Sie das bitte, es ist sehr sehr dringend!", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34160 Tun Sie das bitte, es ist sehr sehr dringend!", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34170 Mr. Freeman, die Wünsche der Eltern sind IMMER sehr dringend. Trotzdem kann ich nicht auf jeden eingehen.", "Perkins", "miffed"));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34175 Und jetzt entschuldigen Sie mich bitte, ich habe zu tun.", "Perkins", "miffed"));
 
@@ -523,12 +523,12 @@ public partial class Texts : MonoBehaviour
                                                                                                                                                 yield return StartCoroutine(StartCutscene("TelephoneDannyDied"));
                                                                                                                                                 break;
                                                                                                                                 case 3:
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34220 Es ist sehr sehr wichtig, dass der Schulbus heute nicht losfährt!", "Ben", string.Empty));
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34225 Bitte gehen Sie sofort zur Haltestelle und halten den Fahrer auf!", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34220 Es ist sehr sehr wichtig, dass der Schulbus heute nicht losfährt!", "Ben", ""));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34225 Bitte gehen Sie sofort zur Haltestelle und halten den Fahrer auf!", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34235 Aufhalten? Wie denn das? Soll ich mich vielleicht vor den Bus legen?", "Perkins", "sarcastic"));
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34245 Wenn es sein muss.", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34245 Wenn es sein muss.", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34255 Na, Sie sind vielleicht lustig. Und warum sollte ich das tun?", "Perkins", "sarcastic"));
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34265 Weil der Bus sonst in wenigen Minuten in einen Unfall verwickelt wird und mein Sohn stirbt.", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34265 Weil der Bus sonst in wenigen Minuten in einen Unfall verwickelt wird und mein Sohn stirbt.", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34275 In wenigen Minuten. Verstehe.", "Perkins", "ironic and peeved"));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34280 Ich weiß dass du das bist Randy Newman, dein Vater wird sich freuen, wenn er hört, dass du mich wieder angerufen hast!", "Perkins", "peeved"));
 
@@ -565,7 +565,7 @@ public partial class Texts : MonoBehaviour
                                                                                                                                                 yield return StartCoroutine(StartCutscene("TelephoneDannyDied"));
                                                                                                                                                 break;
                                                                                                                                 case 4:
-                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34325 Fragen Sie nicht warum, aber es ist lebenswichtig, dass ich jetzt mit Danny sprechen kann.", "Ben", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Says("#texts0_34325 Fragen Sie nicht warum, aber es ist lebenswichtig, dass ich jetzt mit Danny sprechen kann.", "Ben", ""));
                                                                                                                                                 yield return StartCoroutine(c.Says("#texts0_34330 Würden Sie ihn bitte ans Telefon holen? Bitte!", "Ben", "insistently"));
                                                                                                                                                 yield return StartCoroutine(c.Shouts("#texts0_34340 Aber ich weiß gar nicht wo er jetzt ist...", "Perkins", "unwilling"));
                                                                                                                                                 yield return StartCoroutine(c.Says("#texts0_34350 Bitte! Ich spendiere Ihnen auch einen Hunderter für die Kaffeekasse.", "Ben", "insistently"));
@@ -573,19 +573,19 @@ public partial class Texts : MonoBehaviour
 
                                                                                                                                                 sound.PlaySFX(59);
 
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34365 ...", "none", string.Empty));
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34370 ...", "none", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34365 ...", "none", ""));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34370 ...", "none", ""));
 
                                                                                                                                                 sound.PlaySFX(59);
 
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34380 ...", "none", string.Empty));
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34390 Mr. Freeman, hören Sie? Danny war nicht mehr da, er ist schon gegangen.", "Perkins", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34380 ...", "none", ""));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34390 Mr. Freeman, hören Sie? Danny war nicht mehr da, er ist schon gegangen.", "Perkins", ""));
                                                                                                                                                 yield return StartCoroutine(c.Says("#texts0_34400 Das darf nicht wahr sein.", "Ben", "more to himself"));
 
                                                                                                                                                 sound.PlaySFX(60);
 
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34415 ...", "none", string.Empty));
-                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34420 Da draußen ist irgendwas passiert. Ich muss nachsehen. Auf Wiederhören, Mr. Freeman.", "Perkins", string.Empty));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34415 ...", "none", ""));
+                                                                                                                                                yield return StartCoroutine(c.Shouts("#texts0_34420 Da draußen ist irgendwas passiert. Ich muss nachsehen. Auf Wiederhören, Mr. Freeman.", "Perkins", ""));
 
                                                                                                                                                 sound.StopSFX(true);
                                                                                                                                                 dialog.QuitDialog();

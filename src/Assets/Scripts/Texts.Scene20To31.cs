@@ -357,7 +357,7 @@ public partial class Texts : MonoBehaviour
 			}
 		
 			
-			UnityEngine.Debug.Log("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
+			Debug.Log("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
 			
 			//Add new char
 			switch(newCharPos)
@@ -652,7 +652,7 @@ public partial class Texts : MonoBehaviour
 			}
 		
 			
-			UnityEngine.Debug.Log("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
+			Debug.Log("Ben moves from Position " + c.GetValue("OldCharPos") + " to Position " + newCharPos);
 			
 			//Add new char
 			switch(newCharPos)

@@ -50,7 +50,7 @@ public partial class Texts : MonoBehaviour
     {
         if (hit.transform.name == "Hotspot_54_Car")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 0);
+			SetBen_Scene54(hit.transform.parent.gameObject, 0);
 						
 			if (action == "look")
 			{	
@@ -75,7 +75,7 @@ public partial class Texts : MonoBehaviour
         }
         else if (hit.transform.name == "Hotspot_54_Coffin")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 0);
+			SetBen_Scene54(hit.transform.parent.gameObject, 0);
 						
 			if (action == "look")
 			{	
@@ -99,7 +99,7 @@ public partial class Texts : MonoBehaviour
         }
 		else if (hit.transform.name == "Hotspot_54_Corpse")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 0);
+			SetBen_Scene54(hit.transform.parent.gameObject, 0);
 						
 			if (action == "look")
 			{	
@@ -113,7 +113,7 @@ public partial class Texts : MonoBehaviour
         }
 		else if (hit.transform.name == "Hotspot_54_Ironbar")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 0);
+			SetBen_Scene54(hit.transform.parent.gameObject, 0);
 						
 			if (action == "look")
 			{	
@@ -131,7 +131,7 @@ public partial class Texts : MonoBehaviour
         }		
 		else if (hit.transform.name == "Hotspot_54_Exit")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 0);						
+			SetBen_Scene54(hit.transform.parent.gameObject, 0);						
 												
 			if(action == "use")
             {    
@@ -140,7 +140,7 @@ public partial class Texts : MonoBehaviour
         }
 		else if (hit.transform.name == "Hotspot_54_KiteCar")
         {
-			this.SetBen_Scene54(hit.transform.parent.gameObject, 1);			
+			SetBen_Scene54(hit.transform.parent.gameObject, 1);			
 												
 			if (action == "look")
 			{	
@@ -250,7 +250,7 @@ public partial class Texts : MonoBehaviour
                 c.SetHotspotState(GameObject.Find("Scene55"), "Eyes", false);
                 c.SetHotspotState(GameObject.Find("Scene55"), "Kite", true);
                 yield return StartCoroutine(c.Transit(GameObject.Find("Scene54"), true));
-				this.SetBen_Scene54(hit.transform.parent.gameObject, 2);
+				SetBen_Scene54(hit.transform.parent.gameObject, 2);
 				c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_54_DoorOpen", true, true);
 				
 				yield return StartCoroutine(c.FadeToBlack(false, 3f));
@@ -258,7 +258,7 @@ public partial class Texts : MonoBehaviour
 				yield return StartCoroutine(c.Says ("#texts0_20820 Au... voll in den Bus gefahren.", "Ben", "hurt, exhausted"));				
 				yield return StartCoroutine(c.Says ("#texts0_20825 Aber im Gegensatz zu dem streitenden Paar lebe ich noch.", "Ben", "hurt"));
 				
-				this.SetBen_Scene54(hit.transform.parent.gameObject, 3);
+				SetBen_Scene54(hit.transform.parent.gameObject, 3);
 				c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_54_DoorOpen", false, true);
 				yield return new WaitForSeconds(0.5f);
 

@@ -40,10 +40,10 @@ public partial class Texts : MonoBehaviour
             c.BeginCutscene("TelephoneDannyDied");
             sound.StopMusic(false);
 
-            yield return StartCoroutine(c.SaysLeft("#texts0_29285 Ja?", "Ben", string.Empty)); // Ja?
+            yield return StartCoroutine(c.SaysLeft("#texts0_29285 Ja?", "Ben", "")); // Ja?
 
-            yield return StartCoroutine(c.Shouts("#texts0_29295 Mr. Freeman, ihr Sohn - Danny... er ist... er hatte einen Unfall.", "Perkins", string.Empty)) ; // Mr. Freeman, ihr Sohn - Danny... er ist... er hatte einen Unfall.
-			yield return StartCoroutine(c.Shouts("#texts0_29300 Oh Gott, es tut mir ja so furchtbar leid...", "Perkins", string.Empty)) ; // Oh Gott, es tut mir ja so furchtbar leid...
+            yield return StartCoroutine(c.Shouts("#texts0_29295 Mr. Freeman, ihr Sohn - Danny... er ist... er hatte einen Unfall.", "Perkins", "")) ; // Mr. Freeman, ihr Sohn - Danny... er ist... er hatte einen Unfall.
+			yield return StartCoroutine(c.Shouts("#texts0_29300 Oh Gott, es tut mir ja so furchtbar leid...", "Perkins", "")) ; // Oh Gott, es tut mir ja so furchtbar leid...
 
 			sound.PlaySpecialSFX(sound.audioDeathEffect);
 
@@ -86,20 +86,20 @@ public partial class Texts : MonoBehaviour
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", false, false);
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Door", true, false);
 			
-			yield return StartCoroutine(c.SaysLeft("#texts0_29440 Wo ist der Autoschlüssel?", "Sarah", string.Empty)); // Wo ist der Autoschlüssel?
+			yield return StartCoroutine(c.SaysLeft("#texts0_29440 Wo ist der Autoschlüssel?", "Sarah", "")); // Wo ist der Autoschlüssel?
 			
 			SetBen_Scene41(GameObject.Find("Scene41"), 12);
 			
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Door", false, false);
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_InvisibleKissing", true, true);
 			
-			yield return StartCoroutine(c.SaysLeft("#texts0_29455 Ach du hast ihn.", "Sarah", string.Empty)); // Ach du hast ihn.
+			yield return StartCoroutine(c.SaysLeft("#texts0_29455 Ach du hast ihn.", "Sarah", "")); // Ach du hast ihn.
 			yield return StartCoroutine(c.LooseItem(GameObject.Find("Char_Sarah_41_InvisibleKissing"), "Carkeys", false));
 			SetBen_Scene41(GameObject.Find("Scene41"), 0);
 			
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", true, false);
 			
-			yield return StartCoroutine(c.SaysLeft("#texts0_29470 Ich bin dann zum Abendessen wieder da. Wir bringen Pizza mit, ok?", "Sarah", string.Empty)); // Ich bin dann zum Abendessen wieder da. Wir bringen Pizza mit, ok?
+			yield return StartCoroutine(c.SaysLeft("#texts0_29470 Ich bin dann zum Abendessen wieder da. Wir bringen Pizza mit, ok?", "Sarah", "")); // Ich bin dann zum Abendessen wieder da. Wir bringen Pizza mit, ok?
 		}
 
 		// house - sarah - broken car
@@ -108,7 +108,7 @@ public partial class Texts : MonoBehaviour
 		
             c.SetDynamicObject(GameObject.Find("Scene44"), "Char_Sarah_44_Invisible", true, true);
 
-            yield return StartCoroutine(c.Shouts("#texts0_29500 Ben?", "Sarah", string.Empty)); // Ben?
+            yield return StartCoroutine(c.Shouts("#texts0_29500 Ben?", "Sarah", "")); // Ben?
 			
 			c.SetValue("dialogSarahTime", 1);
 			
@@ -121,13 +121,13 @@ public partial class Texts : MonoBehaviour
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", true, false);
 			SetBen_Scene41(GameObject.Find("Scene41"), 2);
 			
-			yield return StartCoroutine(c.Says("#texts0_29505 Ja?", "Ben", string.Empty)); // Ja?
-            yield return StartCoroutine(c.SaysLeft("#texts0_29510 Da bist du ja! Ich hab dich schon gesucht.", "Sarah", string.Empty)); // Da bist du ja! Ich hab dich schon gesucht.
+			yield return StartCoroutine(c.Says("#texts0_29505 Ja?", "Ben", "")); // Ja?
+            yield return StartCoroutine(c.SaysLeft("#texts0_29510 Da bist du ja! Ich hab dich schon gesucht.", "Sarah", "")); // Da bist du ja! Ich hab dich schon gesucht.
 
             SetBen_Scene41(GameObject.Find("Scene41"), 0);
 			yield return new WaitForSeconds(0.5f);
 			
-            yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", string.Empty)); // Ich fahre jetzt los.
+            yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", "")); // Ich fahre jetzt los.
 
 			if (c.HasItem("Carkeys")) 
 			{
@@ -155,7 +155,7 @@ public partial class Texts : MonoBehaviour
 			
 			yield return new WaitForSeconds(0.5f);			
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Door", true, false);
-            yield return StartCoroutine(c.SaysLeft("#texts0_29480 Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!", "Sarah", string.Empty)); // Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!
+            yield return StartCoroutine(c.SaysLeft("#texts0_29480 Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!", "Sarah", "")); // Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", true, false);
 			c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Door", false, false);
         }
@@ -166,7 +166,7 @@ public partial class Texts : MonoBehaviour
 
             c.SetDynamicObject(GameObject.Find("Scene44"), "Char_Sarah_45_Invisible", true, true);
 
-            yield return StartCoroutine(c.Shouts("#texts0_29500 Ben?", "Sarah", string.Empty)); // Ben?
+            yield return StartCoroutine(c.Shouts("#texts0_29500 Ben?", "Sarah", "")); // Ben?
 
             c.SetValue("dialogSarahTime", 1);
 
@@ -179,14 +179,14 @@ public partial class Texts : MonoBehaviour
             c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", true, false);
             SetBen_Scene41(GameObject.Find("Scene41"), 2);
 
-            yield return StartCoroutine(c.Says("#texts0_29505 Ja?", "Ben", string.Empty)); // Ja?
-            yield return StartCoroutine(c.SaysLeft("#texts0_29510 Da bist du ja! Ich hab dich schon gesucht.", "Sarah", string.Empty)); // Da bist du ja! Ich hab dich schon gesucht.
+            yield return StartCoroutine(c.Says("#texts0_29505 Ja?", "Ben", "")); // Ja?
+            yield return StartCoroutine(c.SaysLeft("#texts0_29510 Da bist du ja! Ich hab dich schon gesucht.", "Sarah", "")); // Da bist du ja! Ich hab dich schon gesucht.
 
             SetBen_Scene41(GameObject.Find("Scene41"), 0);
 
             c.SetDynamicObject(GameObject.Find("Scene41"), "Char_Sarah_41_Idle", true, false);
 
-            yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", string.Empty)); // Ich fahre jetzt los.
+            yield return StartCoroutine(c.SaysLeft("#texts0_33285 Ich fahre jetzt los.", "Sarah", "")); // Ich fahre jetzt los.
 
             if (c.HasItem("Carkeys"))
             {
@@ -286,7 +286,7 @@ public partial class Texts : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
 
             c.SetDynamicObject(GameObject.Find("Scene31"), "Char_Perkins_31_Idle", true, false);
-            yield return StartCoroutine(c.ShoutsLeft("#texts0_29670 Was war das?", "Perkins", string.Empty)); // Was war das?
+            yield return StartCoroutine(c.ShoutsLeft("#texts0_29670 Was war das?", "Perkins", "")); // Was war das?
 
 
             sound.PlaySFX(45);// crash
@@ -305,7 +305,7 @@ public partial class Texts : MonoBehaviour
             yield return StartCoroutine(c.Narrate(GameObject.Find("Scene31"), "#texts0_29710 ", false));
 
 
-            yield return StartCoroutine(c.Thinks("#texts0_29715 Ich muss zur Unfallstelle.", "Ben", string.Empty)); // Ich muss zur Unfallstelle.
+            yield return StartCoroutine(c.Thinks("#texts0_29715 Ich muss zur Unfallstelle.", "Ben", "")); // Ich muss zur Unfallstelle.
 
 
             c.SetValue("IsDead", 1);
@@ -336,7 +336,7 @@ public partial class Texts : MonoBehaviour
 
             c.SetDynamicObject(GameObject.Find("Scene34"), "Char_Coach_34_Idle", true, true);
 
-            yield return StartCoroutine(c.Shouts("#texts0_29790 Hey! Was haben Sie denn vor?! Raus hier!", "Coach", string.Empty)); // Hey! Was haben Sie denn vor?! Raus hier!
+            yield return StartCoroutine(c.Shouts("#texts0_29790 Hey! Was haben Sie denn vor?! Raus hier!", "Coach", "")); // Hey! Was haben Sie denn vor?! Raus hier!
 
             c.SetValue("OneTimeCoachClay", 1);
 

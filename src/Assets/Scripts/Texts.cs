@@ -234,14 +234,14 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("LookedAtCellarDoor") <= 1)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					SetBen_Scene11(hit.transform.parent.gameObject, 1);
 					yield return StartCoroutine(c.Says("#texts0_00840 Da scheint Licht durch.", "Ben", ""));
 					c.SetValue("LookedAtCellarDoor",2);
 				}
 				
 				else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					SetBen_Scene11(hit.transform.parent.gameObject, 1);
 					yield return StartCoroutine(c.Says("#texts0_00865 Hier riecht es nach verbranntem Fleisch.", "Ben", ""));
 					
 					if (c.GetValue("FirstTimeOpenedDoorLight") != 1)
@@ -257,7 +257,7 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("usedIronbar") < 1)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					SetBen_Scene11(hit.transform.parent.gameObject, 1);
 					sound.PlaySFX(0); //PLAY LOCKED RATTLING
 					
 					yield return StartCoroutine(c.Says("#texts0_00910 Verschlossen...", "Ben", ""));
@@ -270,7 +270,7 @@ public partial class Texts : MonoBehaviour
 				}
 				else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+					SetBen_Scene11(hit.transform.parent.gameObject, 1);
 					yield return new WaitForSeconds(0.5f);
 					yield return StartCoroutine(c.Transit(GameObject.Find("Scene12"), true));
 				}
@@ -278,7 +278,7 @@ public partial class Texts : MonoBehaviour
 			
 			else if (action == "item")
 			{
-				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 1);
+				SetBen_Scene11(hit.transform.parent.gameObject, 1);
 				if (c.GetValue("FirstTimeOpenedDoorLight") != 1)
 				{
 					yield return StartCoroutine(c.Says("#texts0_00970 Sollte nicht allzu schwer sein diese marode Tür aufzubrechen.", "Ben", ""));
@@ -290,7 +290,7 @@ public partial class Texts : MonoBehaviour
 				
 				yield return StartCoroutine(c.UseItem(hit, "Branding"));
 				
-				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_DoorOpen", true, false);
+				c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_DoorOpen", true, false);
 				c.SetValue("usedIronbar",1);
 				c.SetValue("LookedAtCellarDoor",2);
 				
@@ -307,13 +307,13 @@ public partial class Texts : MonoBehaviour
 		{
 			if (action == "look")
 			{
-				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 2);
+				SetBen_Scene11(hit.transform.parent.gameObject, 2);
 				yield return StartCoroutine(c.Says("#texts0_01045 Eine Stahltür. Das müsste der Ausgang sein.", "Ben", ""));
 			}
 			
 			else if (action == "use")
 			{
-				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 2);
+				SetBen_Scene11(hit.transform.parent.gameObject, 2);
 				yield return StartCoroutine(c.Says("#texts0_01065 Keine Klinke dran. Die lässt sich von innen nicht öffnen.", "Ben", ""));
 			}
 			
@@ -329,12 +329,12 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("progress") < 1450)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+					SetBen_Scene11(hit.transform.parent.gameObject, 0);
 					yield return StartCoroutine(c.Says("#texts0_01115 Das könnte das Fenster zur Freiheit sein. Aber es ist vergittert.", "Ben", ""));
 				}
 				else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					SetBen_Scene11(hit.transform.parent.gameObject, 0);	
 					yield return StartCoroutine(c.Says("#texts0_01135 Das Fenster ist offen!", "Ben", ""));
 				}
 			}
@@ -343,32 +343,32 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("progress") <= 1400)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					SetBen_Scene11(hit.transform.parent.gameObject, 0);	
 					yield return StartCoroutine(c.Says("#texts0_01170 Selbst wenn ich da alleine ran käme ist das Fenster immer noch fest vergittert.", "Ben", ""));
 				}
 				
 				else if (c.GetValue("progress") < 1450)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);	
+					SetBen_Scene11(hit.transform.parent.gameObject, 0);	
 					yield return StartCoroutine(c.Says("#texts0_01190 Ohne Hilfe lässt sich das Gitter kaum öffnen - und Kim ist zu schwach.", "Ben", ""));
 				}
 				
 				else if (c.GetValue("progress") == 1450)
 				{
 					c.BeginCutscene("KimFleesFromCellar");
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+					SetBen_Scene11(hit.transform.parent.gameObject, 3);
 					
 					sound.StopMusic(false);
 					
 				 yield return StartCoroutine(c.Says("#texts0_01220 Kommen Sie. Hier hoch.", "Ben", "to Kim"));
 					
 				// hide Kim
-				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Char_Kim_11_Standing", false, false);
-				c.SetHotspotState(((Component) hit.transform.parent).gameObject, "Kim", false);
+				c.SetDynamicObject(hit.transform.parent.gameObject, "Char_Kim_11_Standing", false, false);
+				c.SetHotspotState(hit.transform.parent.gameObject, "Kim", false);
 				
 				yield return StartCoroutine(c.Says("#texts0_01230 Gut. Und jetzt helfen Sie mir nach oben.", "Ben", "to Kim"));
 				
-				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_SteelDoor", true, false);
+				c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_SteelDoor", true, false);
 
 				yield return StartCoroutine(c.ExtraPanel("EP_11a", true));
 				yield return StartCoroutine(c.WaitForPlayerResponse());
@@ -388,7 +388,7 @@ public partial class Texts : MonoBehaviour
 				yield return StartCoroutine(c.WaitForPlayerResponse());
 				
 				yield return StartCoroutine(c.ExtraPanel("EP_11c", true));
-				c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Char_Ben_11_Kim", false, false);
+				c.SetDynamicObject(hit.transform.parent.gameObject, "Char_Ben_11_Kim", false, false);
 				
 				sound.PlaySFX(8);
 				
@@ -409,13 +409,13 @@ public partial class Texts : MonoBehaviour
 				
 				// reset variables as if items had been used, but don't actually set item usage (no popup)
 				if (c.HasItem("Branding")) {
-					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Branding", true));
+					StartCoroutine(c.LooseItem(hit.transform.parent.gameObject, "Branding", true));
 				}
 				if (c.HasItem("Hammer")) {
-					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Hammer", true));
+					StartCoroutine(c.LooseItem(hit.transform.parent.gameObject, "Hammer", true));
 				}
 				if (c.HasItem("Screwdriver")) {
-					StartCoroutine(c.LooseItem(((Component) hit.transform.parent).gameObject, "Screwdriver", true));
+					StartCoroutine(c.LooseItem(hit.transform.parent.gameObject, "Screwdriver", true));
 				}
 
 				//change progress
@@ -434,7 +434,7 @@ public partial class Texts : MonoBehaviour
 				}
 				else if (c.GetValue("progress") == 1600)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+					SetBen_Scene11(hit.transform.parent.gameObject, 0);
 					yield return StartCoroutine(c.Says("#texts0_01420 Nichts wie raus hier!", "Ben", ""));
 					yield return StartCoroutine(c.Transit(GameObject.Find("Scene14"), true));
 				}
@@ -445,11 +445,11 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("usedChainBoard") == 0)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 
 					sound.PlaySFX(9); 
 
-					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainWindow", true, false);
+					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainWindow", true, false);
 					
 					yield return StartCoroutine(c.UseItem(hit, "Chain"));
 					c.SetValue("usedChainWindow",1);
@@ -457,10 +457,10 @@ public partial class Texts : MonoBehaviour
 				}
 				else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 					sound.PlaySFX(9); 
-					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainShelf", false, false);
-	 					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainConnect", true, false);
+					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainShelf", false, false);
+	 					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainConnect", true, false);
 					yield return StartCoroutine(c.LooseItem(hit, "Chain", false));
 					c.SetValue("usedChainWindow",1);
 					// Fire goes out!
@@ -478,7 +478,7 @@ public partial class Texts : MonoBehaviour
 		{
 			if (action == "look")
 			{
-				SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+				SetBen_Scene11(hit.transform.parent.gameObject, 0);		
 				yield return StartCoroutine(c.Says("#texts0_01575 Ein Regal voller Brandeisen...?", "Ben", ""));
 			}
 
@@ -488,24 +488,24 @@ public partial class Texts : MonoBehaviour
 				{
 					if (!c.HasItem("Branding"))
 					{
-						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+						SetBen_Scene11(hit.transform.parent.gameObject, 4);
 						yield return StartCoroutine(c.Says("#texts0_01620 Eins davon könnte mir nützlich sein.", "Ben", ""));
 						
 						sound.PlaySFX(11); //GET ITEM
 						
 						yield return StartCoroutine(c.AddItem(hit, "Branding", false));
-						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+						SetBen_Scene11(hit.transform.parent.gameObject, 0);		
 					} 
 					else
 					{
-						SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);		
+						SetBen_Scene11(hit.transform.parent.gameObject, 0);		
 						yield return StartCoroutine(c.Says("#texts0_01660 Ich habe bereits ein Brandeisen.", "Ben", ""));
 					}
 					
 				}
 				else if ( (c.GetValue("usedChainBoard") == 1) && (c.GetValue("usedChainWindow") == 1) )
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 					c.ShowDialogCharacterLeft("Ben_cellar");
 					c.ShowDialogCharacterRight("KimDialogClose");
 					
@@ -523,7 +523,7 @@ public partial class Texts : MonoBehaviour
 			} 
 			else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 					yield return StartCoroutine(c.Says("#texts0_01785 Wir könnten das Regal umwerfen. Aber wozu?", "Ben", ""));
 				}
 			}
@@ -532,11 +532,11 @@ public partial class Texts : MonoBehaviour
 			{
 				if (c.GetValue("usedChainWindow") == 0)
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 
 					sound.PlaySFX(9); 
 
-					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainShelf", true, false);
+					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainShelf", true, false);
 					
 					yield return StartCoroutine(c.UseItem(hit, "Chain"));
 					yield return StartCoroutine(c.Says("#texts0_01830 Das eine Ende der Kette ist jetzt am Regal befestigt.", "Ben", ""));
@@ -544,12 +544,12 @@ public partial class Texts : MonoBehaviour
 				}
 				else
 				{
-					SetBen_Scene11(((Component) hit.transform.parent).gameObject, 4);
+					SetBen_Scene11(hit.transform.parent.gameObject, 4);
 
 					sound.PlaySFX(9); 
 
-					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainWindow", false, false);
-	 					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ChainConnect", true, false);
+					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainWindow", false, false);
+	 					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ChainConnect", true, false);
 					yield return StartCoroutine(c.LooseItem(hit, "Chain", false));
 					yield return StartCoroutine(c.Says("#texts0_01865 Das Gitter ist jetzt mit dem Regal verbunden.", "Ben", ""));
 					c.SetValue("usedChainBoard",1);
@@ -563,7 +563,7 @@ public partial class Texts : MonoBehaviour
 		// ---------------------------			
 		else if (hit.transform.name == "Hotspot_11_Stairs")
 		{
-			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+			SetBen_Scene11(hit.transform.parent.gameObject, 0);
 			
 			if (action == "look")
 			{
@@ -577,7 +577,7 @@ public partial class Texts : MonoBehaviour
 		// ---------------------------			
 		else if (hit.transform.name == "Hotspot_11_Kim")
 		{
-			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+			SetBen_Scene11(hit.transform.parent.gameObject, 3);
 	 
 			if (action == "look")
 			{
@@ -674,7 +674,7 @@ public partial class Texts : MonoBehaviour
 		// ---------------------------			
 		else if (hit.transform.name == "Hotspot_11_Floortile")
 		{
-			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 0);
+			SetBen_Scene11(hit.transform.parent.gameObject, 0);
 					
 			if (action == "look")
 			{
@@ -691,7 +691,7 @@ public partial class Texts : MonoBehaviour
 		// ---------------------------			
 		else if (hit.transform.name == "Hotspot_11_Tools")
 		{
-			SetBen_Scene11(((Component) hit.transform.parent).gameObject, 3);
+			SetBen_Scene11(hit.transform.parent.gameObject, 3);
 			
 			if (action == "look")
 			{
@@ -701,7 +701,7 @@ public partial class Texts : MonoBehaviour
 			{
 				if (!c.HasItem("Screwdriver"))
 				{
-					c.SetDynamicObject(((Component) hit.transform.parent).gameObject, "Obj_11_ToolboxOpen", true, false);
+					c.SetDynamicObject(hit.transform.parent.gameObject, "Obj_11_ToolboxOpen", true, false);
 					
 					yield return StartCoroutine(c.Says("#texts0_02470 Schraubendreher und Hammer werden eingesteckt.", "Ben", ""));
 					sound.PlaySFX(12); 
