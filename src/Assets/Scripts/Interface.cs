@@ -967,7 +967,7 @@ public class Interface : MonoBehaviour
 				if(Time.timeScale == 0)
 				{
 					Time.timeScale = 1f;
-					loadsave.guiTextLabel.text = string.Empty;
+					loadsave.guiTextLabel.text = "";
 					loadsave.guiTextLabel.enabled = false;
 				}
 				else
@@ -1066,14 +1066,14 @@ public class Interface : MonoBehaviour
 	{
 		if(panel.currentPage != "Page0")
 		{
-			GameObject prevPage = panel.page[0];
-			GameObject currentPage = panel.page[0];
+			GameObject fromPage = panel.page[0];
+			GameObject toPage = panel.page[0];
 			
 			foreach(GameObject page in panel.page)
 			{
 				if(page.name == panel.currentPage)
 				{
-					prevPage = page;
+					fromPage = page;
 				}
 			}
 			
@@ -1084,11 +1084,11 @@ public class Interface : MonoBehaviour
 			{	
 				if(page.name == pageToGo)
 				{
-					currentPage = page;
+					toPage = page;
 				}
 			}
 			
-			StartCoroutine(panel.ChangePage(prevPage, currentPage));
+			StartCoroutine(panel.ChangePage(fromPage, toPage));
 		}
 	}
 	
@@ -1096,14 +1096,14 @@ public class Interface : MonoBehaviour
 	{
 		if(panel.currentPage != "Page7")
 		{
-			GameObject prevPage = panel.page[0];
-			GameObject currentPage = panel.page[0];
+			GameObject fromPage = panel.page[0];
+			GameObject toPage = panel.page[0];
 			
 			foreach(GameObject page in panel.page)
 			{
 				if(page.name == panel.currentPage)
 				{
-					prevPage = page;
+					fromPage = page;
 				}
 			}
 			
@@ -1114,11 +1114,11 @@ public class Interface : MonoBehaviour
 			{	
 				if(page.name == pageToGo)
 				{
-					currentPage = page;
+					toPage = page;
 				}
 			}
 			
-			StartCoroutine(panel.ChangePage(prevPage, currentPage));
+			StartCoroutine(panel.ChangePage(fromPage, toPage));
 		}
 	}
 }

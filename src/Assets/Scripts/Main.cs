@@ -201,7 +201,7 @@ public class Main : MonoBehaviour {
 						if (ringMenuPersistent == 0)
 						{
 							ringMenuIsThere = false;
-							rm.ShowRingMenu(false, this.hit);
+							rm.ShowRingMenu(false, hit);
 						}
 						else 
 						{
@@ -740,14 +740,14 @@ public class Main : MonoBehaviour {
 		characterSpeaking = characterName;
 		SayText = LocalizeText(SayText);
 		
-		yield return StartCoroutine(bubble.ShowSpeechBubble(SayText, bubbleType, this.characterSpeaking));
+		yield return StartCoroutine(bubble.ShowSpeechBubble(SayText, bubbleType, characterSpeaking));
 	}
 		
 	public IEnumerator Narrate(GameObject scene, string SayText, bool state = false)
 	{
 		yield return new WaitForSeconds(0.01f);
 		
-		if (SayText != string.Empty)
+		if (SayText != "")
 		{
 		   SayText = LocalizeNarration(SayText);
 		}
@@ -1149,7 +1149,7 @@ public class Main : MonoBehaviour {
 	{
 		if(GetValue("BenIsNowInScene") > 10)
 		{	
-			return "Scene" + System.Convert.ToString(GetValue("BenIsNowInScene"));
+			return "Scene" + GetValue("BenIsNowInScene");
 		}
 		else
 		{
@@ -1216,7 +1216,7 @@ public class Main : MonoBehaviour {
 		
 		yield return StartCoroutine(camControl.CameraMoveToScene(targetScene));
 		
-		StartCoroutine(actionHandling.GetComponent<Texts>().OnCutscene(targetScene));
+		StartCoroutine(actionHandling.OnCutscene(targetScene));
 		
 		mouseDisabled = false;
 	}
@@ -1983,17 +1983,16 @@ public class Main : MonoBehaviour {
 	
 	public IEnumerator MG_SteeringWheel(GameObject hitObject)
 	{
-		GameObject hotspotName = hitObject;
 		GameObject wheel = hitObject.transform.parent.GetComponent<Page>().pageSpecialContent[0];
 		GameObject leftSide = hitObject.transform.parent.GetComponent<Page>().pageSpecialContent[3];
 		GameObject rightSide = hitObject.transform.parent.GetComponent<Page>().pageSpecialContent[4];
 		GameObject speed = hitObject.transform.parent.GetComponent<Page>().pageSpecialContent[5];
 		
-		if (hotspotName.name == "HS_Signal")
+		if (hitObject.name == "HS_Signal")
 		{
-			yield return StartCoroutine(actionHandling.OnAction(hotspotName, "use"));
+			yield return StartCoroutine(actionHandling.OnAction(hitObject, "use"));
 		}
-		else if (hotspotName.name == "HS_Forward")
+		else if (hitObject.name == "HS_Forward")
 		{
 			if (mousePressed)
 			{
@@ -2006,7 +2005,7 @@ public class Main : MonoBehaviour {
 				yield return new WaitForSeconds(0.03f);
 				if (speed.transform.localRotation.z <= -0.45f)
 				{
-					yield return StartCoroutine(actionHandling.OnAction(hotspotName, "use"));	
+					yield return StartCoroutine(actionHandling.OnAction(hitObject, "use"));	
 					
 					float k = 0.0f;
 					while(k <= 1.0f)
@@ -2046,7 +2045,7 @@ public class Main : MonoBehaviour {
 			
 			while(mousePressed)
 			{
-				if (hotspotName.name == "HS_SW_Left")
+				if (hitObject.name == "HS_SW_Left")
 				{
 					if (Input.mousePosition.y < mousePosOld.y)
 					{
@@ -2066,7 +2065,7 @@ public class Main : MonoBehaviour {
 						wheel.transform.localRotation = new Quaternion(0f, 0f, wheel.transform.localRotation.z-force, angle);
 					}
 				}
-				else if (hotspotName.name == "HS_SW_Right")
+				else if (hitObject.name == "HS_SW_Right")
 				{
 					if (Input.mousePosition.y > mousePosOld.y)
 					{

@@ -206,11 +206,11 @@ public class PanelControl : MonoBehaviour
 		yield return new WaitForSeconds (0.01f);
 	}
 
-	public void ShowOverlay(GameObject currentScene, bool isThere)
+	public void ShowOverlay(GameObject sceneOverlay, bool isThere)
 	{
-		currentScene.transform.collider.enabled = isThere;
+		sceneOverlay.transform.collider.enabled = isThere;
 		
-		currentScene.SendMessage("ShowScene", isThere, SendMessageOptions.DontRequireReceiver);
+		sceneOverlay.SendMessage("ShowScene", isThere, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public IEnumerator BlinkOverlay(GameObject sceneOverlay)

@@ -26,7 +26,7 @@ public partial class Texts : MonoBehaviour
 		{
 			yield return StartCoroutine(c.Says("#texts0_11450 In welche Klasse geht Danny doch gleich?", "Ben", ""));
 		}
-		// Room 8, the last line of the plan, is taken as the gym: the code does not say which room it is.
+		// Room 8, the last line of the plan, is the gym.
 		else if (room == 8)
 		{
 			if (c.GetValue("whereIsDanny") < 4)

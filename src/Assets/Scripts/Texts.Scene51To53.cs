@@ -630,7 +630,7 @@ public partial class Texts : MonoBehaviour
 				}
 				else
 				{
-					yield return StartCoroutine( BensMonolgAtTheCrashSite() ); 
+					yield return StartCoroutine( BensMonologAtTheCrashSite() ); 
 				}
 				
 				c.EndCutscene("SittingInTruckAndTalk");
@@ -648,7 +648,7 @@ public partial class Texts : MonoBehaviour
 		}
 	}
 	
-	private IEnumerator BensMonolgAtTheCrashSite()
+	private IEnumerator BensMonologAtTheCrashSite()
 	{
 		if(c.GetValue("progress") < 1700)
 		{
