@@ -1,4 +1,4 @@
-// Jobs J3-J8, J13, J14 played through the host from saves near the step, and the rules they rest on.
+// The core jobs played through the host from saves near the step, and the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -22,7 +22,7 @@ public class CoreJobTests
 	static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 	[Fact]
-	public void J3_LookAndUseAHotspotHoldingTheRingThenClickingIt()
+	public void LookAndUseAHotspotHoldingTheRingThenClickingIt()
 	{
 		string output = Play.Load(Play.Save("Scene41", Home, "Scene42", "Scene43"),
 			"press Hotspot_41_TV\nrelease Ring_LookAt\nwait 1\nclick Hotspot_41_TV\nwait 1\nclick Hotspot_41_TV\nwait 1\n"
@@ -38,7 +38,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J4_ARagIsPickedUpAndStuffsTheSinkThroughTheItemButton()
+	public void ARagIsPickedUpAndStuffsTheSinkThroughTheItemButton()
 	{
 		string output = Play.Load(Play.Save("Scene43", Home + " UI_ItemCarkeys=1 UI_ItemGlue=1", "Scene41", "Scene42"),
 			"press Hotspot_43_Sink\nrelease Ring_Item\nrelease Background_43\nwait 1\n"
@@ -55,7 +55,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J5_InventoryOpensByButtonAndKeysWithTheFamilyAndTheItems()
+	public void InventoryOpensByButtonAndKeysWithTheFamilyAndTheItems()
 	{
 		string output = Play.Load(Play.Save("Scene43", Home + " IsDead=2 UI_ItemCarkeys=1 UI_ItemGlue=1", "Scene41"),
 			"press Hotspot_43_Pictures\nrelease Ring_LookAt\nkey i\nwait 12\n"
@@ -75,7 +75,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J6_TheDeathOfSarahShowsAndGreysCalendarEntriesAndTheClipMovesToTheFuneral()
+	public void TheDeathOfSarahShowsAndGreysCalendarEntriesAndTheClipMovesToTheFuneral()
 	{
 		string output = Play.Load(Play.Save("Scene42", "progress=600 SarahAtHome=1 HouseTVOn=1 UI_CalendarEntry0=1", "Scene41", "Scene43"),
 			"press Hotspot_42_Bathroom\nrelease Ring_Use\nwait 250\nkey i\nwait 2\n");
@@ -92,7 +92,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J7_AClickOnAVisibleSceneOfThePageEntersItAndPlaysItsArrival()
+	public void AClickOnAVisibleSceneOfThePageEntersItAndPlaysItsArrival()
 	{
 		string output = Play.Load(Play.Save("Scene31", "progress=1100 IsDead=2 FirstTimeAtSchool=1", "Scene32", "Scene41"),
 			"key m\nwait 2\nclick Scene33\nclick Scene41\nclick Scene32\nwait 8\n");
@@ -109,7 +109,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J8_AnAnswerRunsItsBranchThenTheDialogEndsOrItsAnswersComeBack()
+	public void AnAnswerRunsItsBranchThenTheDialogEndsOrItsAnswersComeBack()
 	{
 		string output = Play.Load(Play.Save("Scene42", Home, "Scene41", "Scene43"),
 			"press Hotspot_42_Bathroom\nrelease Ring_Use\nwait 6\nclick Answer3\nwait 5\n"
@@ -124,7 +124,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J13_TheMapTurnsPagesAndAClickedSceneIsEntered()
+	public void TheMapTurnsPagesAndAClickedSceneIsEntered()
 	{
 		string output = Play.Load(Play.Save("Scene43", Home, "Scene41"),
 			"key left\nkey m\nwait 2\nkey left\nwait 3\nkey right\nwait 3\nkey right\nwait 3\nclick Scene51\nkey left\nwait 3\nclick Scene41\nwait 3\n");
@@ -139,7 +139,7 @@ public class CoreJobTests
 	}
 
 	[Fact]
-	public void J14_SpaceAndTheButtonShowTheEnabledHotspotsOfTheSceneOrTheMinigame()
+	public void SpaceAndTheButtonShowTheEnabledHotspotsOfTheSceneOrTheMinigame()
 	{
 		string save = Play.Save("Scene43", Home + " UI_ItemRag=1", "Scene41");
 		Play.Load(save, "key space\nwait 1\n");
@@ -174,7 +174,7 @@ public class CoreJobTests
 		Assert.Equal(buttons.Split(' '), all.Where(Shown));
 	}
 
-	// Sarah_Bathroom: each answer reaches its own branch, also after the second travel talk (slip 1).
+	// Sarah_Bathroom: each answer reaches its own branch, also after the second travel talk.
 	[Theory]
 	[InlineData(0, "Answer0", "[BubbleText] Sarah, es ist gerade was ganz Eigenartiges in Gange.")]
 	[InlineData(1, "Answer0", "[BubbleText] Sarah, ich muss mit dir reden... Es ist verdammt wichtig.")]

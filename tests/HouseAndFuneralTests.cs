@@ -1,4 +1,4 @@
-// J22 (Page4, the house) and J23 (Page6, the funeral), played through the host from saves near each step.
+// Page4, the house, and Page6, the funeral, played through the host from saves near each step.
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +23,7 @@ public class HouseAndFuneralTests
 	const string ToScene42 = "key m\nwait 3\nclick Scene43\nwait 5\npress Hotspot_43_Bathroom\nrelease Ring_Use\nwait 5\nclick Answer0\nwait 10\n";
 
 	[Fact]
-	public void J22_AfterThePrologSarahLeavesAndDiesAndBenComesToHerFuneral()
+	public void AfterThePrologSarahLeavesAndDiesAndBenComesToHerFuneral()
 	{
 		string save = "ActivePage4\nprogress=600\nSarahAtHome=1\nHouseTVOn=1\nBenCouchPotato=1\nBenIsNowInScene=41\nScene41 SCact\n";
 		string output = Play.Load(save, Play.Act("Hotspot_41_Kitchen", "Use", 10) + Play.Act("Hotspot_43_Bathroom", "Use", 5) + Answer(0, 10) + Play.Act("Hotspot_42_Bathroom", "Use", 150));
@@ -38,12 +38,12 @@ public class HouseAndFuneralTests
 		Assert.Equal(0, Play.Value("SarahAtHome"));
 	}
 
-	// J22 loop: Sarah_Bathroom's travel talk, then each answer of Sarah_WantsToGo ends in a death and a funeral.
+	// The loop: Sarah_Bathroom's travel talk, then each answer of Sarah_WantsToGo ends in a death and a funeral.
 	[Theory]
 	[InlineData(0, "[BubbleText] Sorry, mein Schatz.", 2, 2)]
 	[InlineData(1, "[BubbleText] Ein Kuss muss sie aufhalten...", 2, 3)]
 	[InlineData(2, "[BubbleText] Das ist ihr Tod...", 1, 0)]
-	public void J22_TheTravelTalkThenSarahWantsToGo(int answer, string line, int isDead, int whyIsSarahSad)
+	public void TheTravelTalkThenSarahWantsToGo(int answer, string line, int isDead, int whyIsSarahSad)
 	{
 		string output = Play.Load(Home(1050), ToScene42 + Play.Act("Hotspot_42_Bathroom", "Use", 10) + Answer(0, 70) + Answer(answer, 60));
 
@@ -57,7 +57,7 @@ public class HouseAndFuneralTests
 
 	// After the second travel talk and a broken car, "Lass dir Zeit" (id 4) still lets Sarah go to Sarah_WantsToGo.
 	[Fact]
-	public void J22_LassDirZeitAfterTheSecondTravelTalk()
+	public void LassDirZeitAfterTheSecondTravelTalk()
 	{
 		string save = Home(1100, "dialogSarahTravel=2\nplayedCutscene41a=1\ndialogSarahTime=1\n");
 		string output = Play.Load(save, ToScene42 + Play.Act("Hotspot_42_Bathroom", "Use", 10) + Answer(1, 60));
@@ -68,7 +68,7 @@ public class HouseAndFuneralTests
 		Assert.True(Play.Game.inDialog);
 	}
 
-	// J22 loop jobs: car keys, flood, phone, car and bike change the day, and someone dies all the same. After the phone
+	// The loop jobs: car keys, flood, phone, car and bike change the day, and someone dies all the same. After the phone
 	// call about Danny the guests talk on arrival in Scene62, though they did at Sarah's funeral.
 	[Theory]
 	[InlineData(1050, "41_Wardrobe Use|MAP|43_Drawer Item 75", "[BubbleText] Dachte ich, aber jetzt ist er weg. Hm.", 2, "Page6",
@@ -78,7 +78,7 @@ public class HouseAndFuneralTests
 	[InlineData(1050, "41_Wardrobe Use|41_Exit Use|44_FrontCar Item|A0", "[BubbleText] Oh nein! Der Wagen springt nicht an. Ausgerechnet heute!", 2, "Page6")]
 	[InlineData(1200, "41_Wardrobe Use|41_Exit Use|44_FrontCar Item|A1", "[BubbleText] Ich muss rasen.", 2, "Page5")]
 	[InlineData(1050, "MAP|43_Drawer Use|43_Exit Use|41_Exit Use|44_Garage Use|45_Glue Use|45_Bike Item 60|A2", "[BubbleText] Das ist ihr Tod...", 1, "Page6")]
-	public void J22_LoopJobs(int progress, string steps, string line, int isDead, string page, string arrival = "")
+	public void LoopJobs(int progress, string steps, string line, int isDead, string page, string arrival = "")
 	{
 		string moves = "";
 		foreach (string step in steps.Split('|'))
@@ -95,7 +95,7 @@ public class HouseAndFuneralTests
 		Assert.Equal(page, Play.Game.GetCurrentPage());
 	}
 
-	// At the kite-festival time the car lacks only its keys, until Ben takes them (slip: "CarKeys", never missing).
+	// At the kite-festival time the car lacks only its keys, until Ben takes them.
 	[Fact]
 	public void FrontCarUseAsksForTheKeysUntilBenHasThem()
 	{
@@ -127,7 +127,7 @@ public class HouseAndFuneralTests
 	}
 
 	[Fact]
-	public void J23_ThePaterLetsBenOpenTheCoffinAndSarahsEyesTakeHimBackHome()
+	public void ThePaterLetsBenOpenTheCoffinAndSarahsEyesTakeHimBackHome()
 	{
 		string moves = Play.Act("Hotspot_62_Priest", "Use", 10) + Answer(0, 10) + Answer(2, 5) + Play.Act("Hotspot_62_Coffin", "Use", 15)
 			+ Play.Act("Hotspot_63_CoffinOpening", "Use", 3) + Play.Act("Hotspot_63_CoffinOpening", "WalkTo", 20) + Play.Act("Hotspot_64_Eyes", "LookAt", 120);

@@ -1,4 +1,4 @@
-// The paper note of the inventory and the cover: save (J9), load (J10), options (J11), new game and quit (J12), pause (J15).
+// The paper note of the inventory and the cover: save, load, options, new game and quit, pause.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

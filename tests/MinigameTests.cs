@@ -1,4 +1,4 @@
-// J16-J21: the time travels and the five minigames, each started from a save near its step.
+// The time travels and the five minigames, each started from a save near its step.
 using System.Linq;
 using Xunit;
 

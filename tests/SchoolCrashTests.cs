@@ -1,4 +1,4 @@
-// J24 (Page3, the school) and J25 (Page5, the crash site), played through the host from saves near each step.
+// Page3, the school, and Page5, the crash site, played through the host from saves near each step.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -23,7 +23,7 @@ public class SchoolCrashTests
 	static string Map(string scene) { return "key m\nwait 3\nclick " + scene + "\nwait 3\n"; }
 
 	[Fact]
-	public void J24_ThroughDannysEyesToTheSchoolTheGymDannyAndTheCrash()
+	public void ThroughDannysEyesToTheSchoolTheGymDannyAndTheCrash()
 	{
 		string output = Load(DannysCoffin, Play.Act("Hotspot_64_Eyes", "TimeTravel", 25)
 			+ Play.Act("Hotspot_31_Entrance", "Use", 6) + Play.Act("Hotspot_32_Schedule", "Use", 6) + Play.Act("Hotspot_33_Classes", "LookAt", 5)
@@ -50,7 +50,7 @@ public class SchoolCrashTests
 	}
 
 	[Fact]
-	public void J25_SarahsCarTheGloveBoxTheHearseAndKimsEyesToPage1()
+	public void SarahsCarTheGloveBoxTheHearseAndKimsEyesToPage1()
 	{
 		string output = Load(Crash, Play.Act("Hotspot_53_CarSarah", "Use", 3) + Play.Act("Hotspot_51_CarSarah", "Use", 4)
 			+ Play.Act("Hotspot_52_GloveBox", "Use", 3) + Play.Act("Hotspot_52_GloveBox", "Pickup", 4) + Map("Scene53")

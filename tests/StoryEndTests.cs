@@ -1,4 +1,4 @@
-// J26-J28: the cellar (Page1), the kite festival (Page2) and the ending, each started from a save near its step.
+// The cellar (Page1), the kite festival (Page2) and the ending, each started from a save near its step.
 using System.Globalization;
 using System.Linq;
 using UnityEngine;

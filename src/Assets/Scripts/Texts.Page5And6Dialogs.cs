@@ -99,7 +99,7 @@ public partial class Texts : MonoBehaviour
 			}
 			else
 			{
-				yield return StartCoroutine(BensMonolgAtTheCrashSite());
+				yield return StartCoroutine(BensMonologAtTheCrashSite());
 			}
 			
 			c.EndCutscene("SittingInGrannyCarAndTalk");
